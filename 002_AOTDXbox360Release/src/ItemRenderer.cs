@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using BraveTo.SunBurn.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using BraveTo.SunBurn.Framework.Primitives;
+using BraveTo.SunBurn.Framework.Models;
+using BraveTo.SunBurn.Framework.Content;
+using BraveTo.SunBurn.Framework.Core;
+using BraveTo.SunBurn.Engine.Core;
+using BraveTo.SunBurn.Engine.Shadows.Forward;
+using BraveTo.SunBurn.Engine.Lights;
+using BraveTo.SunBurn.Framework.Graphics.Particles;
+using BraveTo.SunBurn.Engine.Particles;
+using BraveTo.SunBurn.Engine.Renderables;
+using BraveTo.SunBurn.Framework.Debugging;
+using BraveTo.SunBurn.Framework.Graphics;
+using BraveTo.SunBurn.Framework.Storage;
+using BraveTo.SunBurn.Engine.ScreenEffects.Forward;
+using GameLibrary;
+
+namespace AOTD_Xbox360Release
+{
+    public class ItemRenderer
+    {
+        public Dictionary<int, Item> itemMap = new Dictionary<int, Item>();
+        
+        public void LoadContent(SceneInterface scene)
+        {
+            ContentDatabase ContentDatabase = BaseGameProgram.Instance.ContentDatabase;
+
+            SwordItem swordItem = new SwordItem(ContentDatabase.Load<Model>("Models/Items/Sword/Sword"));
+            HatchetItem hatchetItem = new HatchetItem(ContentDatabase.Load<Model>("Models/Items/Hatchet/Hatchet"));
+            ShovelItem shovelItem = new ShovelItem(ContentDatabase.Load<Model>("Models/Items/Shovel/Shovel"));
+            PistolItem pistolItem = new PistolItem(ContentDatabase.Load<Model>("Models/Items/Pistol/Pistol"));
+
+            // Add throws on a duplicate key, so calling LoadContent twice on one renderer fails.
+            itemMap.Add((int)ItemTypes.Sword, swordItem);
+            itemMap.Add((int)ItemTypes.Axe, hatchetItem);
+            itemMap.Add((int)ItemTypes.Shovel, shovelItem);
+            itemMap.Add((int)ItemTypes.Pistol, pistolItem);
+        }
+
+        public void Draw(GameTime gameTime, CompositeLighting lighting, AvatarPlayer player, Matrix cameraView, Matrix cameraProjection)
+        {
+            // Nothing draws for an empty hand; any other item type missing from itemMap throws
+            // KeyNotFoundException.
+            if(player.currentItem != ItemTypes.Nothing)
+            {
+                int currentItem = (int)player.currentItem;
+                itemMap[currentItem].Draw(gameTime, lighting, player, cameraView, cameraProjection);
+            }
+        }
+    }
+}

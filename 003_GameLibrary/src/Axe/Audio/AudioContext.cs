@@ -1,0 +1,60 @@
+using Microsoft.Xna.Framework.Audio;
+using BraveTo.SunBurn.Framework.Debug.Stats;
+using BraveTo.SunBurn.Framework.Graphics.Stats;
+using System.Collections.Generic;
+
+namespace GameLibrary.Axe.Audio
+{
+    /// <summary>
+    /// Flattens single sounds, banks and queues into one list, keeping argument order and any
+    /// duplicates.
+    /// </summary>
+    public class AudioContext
+    {
+        private List<Audio> audioList = new List<Audio>();
+        public AudioContext(params object[] audioArray)
+        {
+            foreach (var item in audioArray)
+            {
+                // Items of any other type, and null items, fail every 'is' test and are skipped
+                // without error.
+                if (item is Audio)
+                {
+                    Audio audio = (Audio)item;
+                    audioList.Add(audio);
+                }
+
+                else if (item is AudioBank)
+                {
+                    AudioBank audioBank = (AudioBank)item;
+                    Audio[] Audioes = audioBank.Audio;
+                    foreach (var asd in Audioes)
+                    {
+                        audioList.Add(asd);
+                    }
+                }
+
+                else if (item is AudioQueue)
+                {
+                    AudioQueue audioQueue = (AudioQueue)item;
+                    Audio[] Audioes = audioQueue.Audio;
+                    foreach (var asd in Audioes)
+                    {
+                        audioList.Add(asd);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the internal list itself, so callers that change it change this context.
+        /// </summary>
+        public List<Audio> Audio
+        {
+            get
+            {
+                return audioList;
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GameLibrary.Axe
+{
+    /// <summary>
+    /// Parameterless creator for values of T.
+    /// </summary>
+    public delegate T Factory<T>();
+
+}
