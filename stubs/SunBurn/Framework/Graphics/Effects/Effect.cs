@@ -1,8 +1,19 @@
 // Stand-in for SunBurn's Effect (BraveTo.SunBurn.Framework.Graphics.Effects). The renderer is not
-// rebuilt, so an effect draws nothing.
+// rebuilt, so an effect draws nothing: its parameters take any name and keep the values set, and
+// Apply does nothing.
 namespace BraveTo.SunBurn.Framework.Graphics.Effects
 {
     public class Effect
     {
+        private readonly EffectParameterCollection parameters = new EffectParameterCollection();
+
+        public EffectParameterCollection Parameters
+        {
+            get { return parameters; }
+        }
+
+        public void Apply()
+        {
+        }
     }
 }
