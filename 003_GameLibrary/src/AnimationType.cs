@@ -24,6 +24,10 @@ namespace GameLibrary
         Punch = 14,
         Idle = 15,
         AnyDown = 16,
-        AnyUp = 17
+        AnyUp = 17,
+        Jump = 18,
+        IdleTwitch = 19,
+        Fall = 20,
+        Walk = 21
     }
 }

@@ -1,8 +1,6 @@
 using BraveTo.SunBurn.Engine.Components;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Engine.HID;
 using BraveTo.SunBurn.Engine.Rendering;
-using BraveTo.SunBurn.Engine.Visual2D;
 using BraveTo.SunBurn.Framework.Core;
 using BraveTo.SunBurn.Framework.Graphics.Textures;
 using BraveTo.SunBurn.Framework.Primitives;

@@ -1,4 +1,3 @@
-using BraveTo.SunBurn.Engine.Net;
 using BraveTo.SunBurn.Framework.Content;
 using BraveTo.SunBurn.Framework.Models;
 using BraveTo.SunBurn.Framework.Primitives;

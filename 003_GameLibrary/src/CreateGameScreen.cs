@@ -1,6 +1,4 @@
-using GameLibrary.Axe.ScreenManager;
 using BraveTo.SunBurn.Framework.Content;
-using BraveTo.SunBurn.Framework.Generic;
 using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Graphics.Sprites;
 using BraveTo.SunBurn.Framework.Primitives;

@@ -1,7 +1,5 @@
 using GameLibrary.Axe;
-using GameLibrary.Axe.ScreenManager;
 using BraveTo.SunBurn.Framework.Core;
-using BraveTo.SunBurn.Framework.Generic;
 using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Graphics.Sprites;
 using BraveTo.SunBurn.Framework.Primitives;

@@ -7,7 +7,6 @@ using BraveTo.SunBurn.Framework.Primitives;
 using BraveTo.SunBurn.Framework.Graphics.Effects;
 using BraveTo.SunBurn.Framework.Graphics;
 using Microsoft.Xna.Framework.Graphics;
-using BraveTo.SunBurn.Engine.Input;
 
 namespace GameLibrary
 {

@@ -1,7 +1,6 @@
 using GameLibrary.Axe;
 using GameLibrary.Axe.Audio;
 using BraveTo.SunBurn;
-using BraveTo.SunBurn.Core.Input;
 using BraveTo.SunBurn.Framework.Content;
 using BraveTo.SunBurn.Framework.Core;
 using BraveTo.SunBurn.Framework.Graphics;

@@ -5,7 +5,6 @@ using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Graphics.Sprites;
 using BraveTo.SunBurn.Engine;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Engine.Localization;
 using BraveTo.SunBurn.Framework.Core;
 using GameLibrary.Axe.Audio;
 

@@ -1,6 +1,5 @@
 using GameLibrary.Axe.Audio;
 using BraveTo.SunBurn.Framework.Core;
-using BraveTo.SunBurn.Framework.Debug.Stats;
 using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Graphics.Sprites;
 using BraveTo.SunBurn.Framework.Primitives;

@@ -11,7 +11,6 @@ using GameLibrary.Axe;
 using GameLibrary.Axe.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using BraveTo.SunBurn.Framework.Core;
-using BraveTo.SunBurn.Framework.Math2D;
 using BraveTo.SunBurn.Engine.Rendering;
 
 namespace GameLibrary

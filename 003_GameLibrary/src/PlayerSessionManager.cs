@@ -326,7 +326,7 @@ namespace GameLibrary
 					// The timer is reset by the first local gamer past the threshold, so later
 					// local gamers in the same tick read packets but do not send. Every send
 					// carries the main player's state.
-					if ( posFreqCounter > Constants.POS_FREQ ) // 100= 0.1s 
+					if ( posFreqCounter > Constants.POSITION_SEND_FREQ ) // 100= 0.1s 
 					{   
 						// we restart the position timer.
 						posFreqCounter = 0;

@@ -1,9 +1,5 @@
 using GameLibrary.Axe;
 using BraveTo.SunBurn;
-using BraveTo.SunBurn.Content.Vanillin.Characters;
-using BraveTo.SunBurn.Content.Vanillin.Text;
-using BraveTo.SunBurn.Core;
-using BraveTo.SunBurn.Framework.Controllers;
 using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Graphics.Textures;
 using System.Collections.Generic;

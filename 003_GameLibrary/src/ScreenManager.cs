@@ -97,9 +97,8 @@ namespace GameLibrary
 
             // Screens are updated from the top of the list down. The first TransitionOn or Active
             // screen gets HandleInput, and the first non-popup one marks every screen below as
-            // covered. The focus flag starts as GameIsActive, so while that is true no screen
-            // handles input this frame.
-            bool otherScreenHasFocus = BaseGameProgram.Instance.GameIsActive;
+            // covered. While the game window is not active, no screen handles input.
+            bool otherScreenHasFocus = !BaseGameProgram.Instance.GameIsActive;
             bool coveredByOtherScreen = false;
 
             //Loop over all Screens

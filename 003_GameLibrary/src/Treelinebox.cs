@@ -6,7 +6,7 @@ using BraveTo.SunBurn.Engine.Effects;
 using BraveTo.SunBurn.Engine.Components;
 using BraveTo.SunBurn.Framework.Primitives;
 using BraveTo.SunBurn.Framework;
-using BraveTo.SunBurn.Framework.Graphics.Buffers.Primitives;
+using BraveTo.SunBurn.Framework.Core;
 
 namespace GameLibrary
 {

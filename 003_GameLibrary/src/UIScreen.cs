@@ -1,6 +1,5 @@
 using System;
 using BraveTo.SunBurn.Framework.Content;
-using BraveTo.SunBurn.Framework.Core.Serialization;
 using BraveTo.SunBurn.Framework.Core;
 using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Primitives;

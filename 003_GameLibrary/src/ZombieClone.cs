@@ -1,6 +1,5 @@
 using BraveTo.SunBurn.Engine.Components;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Engine.HID;
 using BraveTo.SunBurn.Engine.Rendering;
 using BraveTo.SunBurn.Framework.Content;
 using BraveTo.SunBurn.Framework.Graphics.Effects;

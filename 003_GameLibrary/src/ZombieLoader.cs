@@ -1,7 +1,5 @@
-using GameLibrary.Axe.ScreenManager;
 using Microsoft.Xna.Framework;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Engine.Scene;
 using BraveTo.SunBurn.Framework.Graphics.Effects;
 using BraveTo.SunBurn.Framework.Models;
 using BraveTo.SunBurn.Framework.Primitives;

@@ -1,5 +1,3 @@
-using BraveTo.SunBurn.Framework.Debug.Stats;
-using BraveTo.SunBurn.Framework.Graphics.Stats;
 using Microsoft.Xna.Framework.Content;
 
 namespace GameLibrary.Axe

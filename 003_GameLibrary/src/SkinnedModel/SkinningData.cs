@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using BraveTo.SunBurn.Framework.Primitives;
-using BraveTo.SunBurn.Framework.Graphics.Composite;
 using BraveTo.SunBurn.Framework.Content;
 using Microsoft.Xna.Framework.Content;
 #endregion

@@ -1,6 +1,4 @@
 using Microsoft.Xna.Framework.Audio;
-using BraveTo.SunBurn.Framework.Debug.Stats;
-using BraveTo.SunBurn.Framework.Graphics.Stats;
 using System.Collections.Generic;
 
 namespace GameLibrary.Axe.Audio
