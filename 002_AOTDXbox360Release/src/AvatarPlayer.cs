@@ -4,16 +4,11 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Engine.Geometry;
 using BraveTo.SunBurn.Engine.Lights;
-using BraveTo.SunBurn.Engine.Materials;
 using BraveTo.SunBurn.Engine.Rendering;
 using BraveTo.SunBurn.Framework.Core;
-using BraveTo.SunBurn.Framework.Designers;
 using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Models;
-using BraveTo.SunBurn.Framework.Persistence;
-using BraveTo.SunBurn.Framework.Persistence.ContentWarehouse;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -31,6 +26,7 @@ namespace AOTD_Xbox360Release {
   /// </summary>
   public class AvatarPlayer : Player {
     private ItemRenderer itemRenderer = new ItemRenderer();
+    private ItemWorldHelper itemWorldHelper = new ItemWorldHelper();
     private static Vector3 UP = new Vector3(0.0f, 1.0f, 0.0f);
     private Matrix worldXNA;
     private Matrix viewXNA;
@@ -77,6 +73,11 @@ namespace AOTD_Xbox360Release {
       bool shouldLoop = currentAnimationType == AnimationType.Idle
   || currentAnimationType == AnimationType.Walk;
       animations[(int) currentAnimationType].Update(gameTime.ElapsedGameTime, shouldLoop);
+
+      // Debug builds tune the held item with pad one; fists have no item to tune.
+      if (BaseGameProgram.DEBUG && currentItem != ItemTypes.Fists) {
+        itemWorldHelper.HandleInput(itemRenderer.itemMap[(int)currentItem]);
+      }
     }
 
     override public void GunFired() {
@@ -90,6 +91,9 @@ namespace AOTD_Xbox360Release {
       if (currentItem == ItemTypes.Pistol) {
         Item item = itemRenderer.itemMap[(int)currentItem];
         item.DrawAfterRendering(gameTime, view, projection, this);
+      }
+      if (BaseGameProgram.DEBUG) {
+        itemWorldHelper.Draw();
       }
     }
 

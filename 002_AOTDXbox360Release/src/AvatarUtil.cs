@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Content;
 using BraveTo.SunBurn.Framework.Core;
-using BraveTo.SunBurn.Framework.Effects;
 using BraveTo.SunBurn.Framework.Primitives;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;

@@ -5,12 +5,8 @@ using BraveTo.SunBurn.Framework.Models;
 using BraveTo.SunBurn.Framework.Primitives;
 using BraveTo.SunBurn.Engine.Lights;
 using BraveTo.SunBurn.Engine.Effects.Forward;
-using BraveTo.SunBurn.Framework.Programming;
 using Microsoft.Xna.Framework.GamerServices;
-using BraveTo.SunBurn.Framework.Storage;
-using BraveTo.SunBurn.Engine.Particles;
 using BraveTo.SunBurn.Engine.Effects;
-using BraveTo.SunBurn.Content;
 using GameLibrary;
 
 namespace AOTD_Xbox360Release

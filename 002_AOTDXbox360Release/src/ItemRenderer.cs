@@ -1,20 +1,12 @@
 using System.Collections.Generic;
-using BraveTo.SunBurn.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using BraveTo.SunBurn.Framework.Primitives;
 using BraveTo.SunBurn.Framework.Models;
 using BraveTo.SunBurn.Framework.Content;
 using BraveTo.SunBurn.Framework.Core;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Engine.Shadows.Forward;
 using BraveTo.SunBurn.Engine.Lights;
-using BraveTo.SunBurn.Framework.Graphics.Particles;
-using BraveTo.SunBurn.Engine.Particles;
-using BraveTo.SunBurn.Engine.Renderables;
-using BraveTo.SunBurn.Framework.Debugging;
 using BraveTo.SunBurn.Framework.Graphics;
-using BraveTo.SunBurn.Framework.Storage;
-using BraveTo.SunBurn.Engine.ScreenEffects.Forward;
 using GameLibrary;
 
 namespace AOTD_Xbox360Release
@@ -34,7 +26,7 @@ namespace AOTD_Xbox360Release
 
             // Add throws on a duplicate key, so calling LoadContent twice on one renderer fails.
             itemMap.Add((int)ItemTypes.Sword, swordItem);
-            itemMap.Add((int)ItemTypes.Axe, hatchetItem);
+            itemMap.Add((int)ItemTypes.Hatchet, hatchetItem);
             itemMap.Add((int)ItemTypes.Shovel, shovelItem);
             itemMap.Add((int)ItemTypes.Pistol, pistolItem);
         }
@@ -43,7 +35,7 @@ namespace AOTD_Xbox360Release
         {
             // Nothing draws for an empty hand; any other item type missing from itemMap throws
             // KeyNotFoundException.
-            if(player.currentItem != ItemTypes.Nothing)
+            if(player.currentItem != ItemTypes.Fists)
             {
                 int currentItem = (int)player.currentItem;
                 itemMap[currentItem].Draw(gameTime, lighting, player, cameraView, cameraProjection);

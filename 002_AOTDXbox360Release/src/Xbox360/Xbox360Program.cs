@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Storage;
 using BraveTo.SunBurn.Framework.Driver.Xna;
 using BraveTo.SunBurn.Framework.Core;
 using BraveTo.SunBurn.Engine.Core;
-using BraveTo.SunBurn.Framework.Designers;
 using BraveTo.SunBurn.Framework.Graphics;
-using BraveTo.SunBurn.Framework.Persistence;
-using BraveTo.SunBurn.Framework.Persistence.ContentWarehouse;
 using AOTD_Xbox360Release;
 using GameLibrary;
 using Microsoft.Xna.Framework.GamerServices;

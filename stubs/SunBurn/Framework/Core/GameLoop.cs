@@ -44,10 +44,17 @@ namespace BraveTo.SunBurn.Framework.Core
         }
 
         /// <summary>
-        /// Ends the running loop after the current frame; does nothing when no loop runs.
+        /// True once Exit has been called.
+        /// </summary>
+        public bool IsExiting { get; private set; }
+
+        /// <summary>
+        /// Ends the running loop after the current frame. Without a running loop (tests) it only
+        /// marks the loop as exiting.
         /// </summary>
         public void Exit()
         {
+            IsExiting = true;
             if (host != null)
                 host.Exit();
         }
