@@ -29,7 +29,7 @@ def string(s):
     data = s.encode("utf-8")
     return uint7(len(data)) + data
 
-def xnb(body, shared=0, used=None):
+def xnb(body, shared, used):
     readers = uint7(len(used)) + b"".join(string(READERS[r - 1]) + struct.pack("<i", 0) for r in used)
     rest = readers + uint7(shared) + body
     return b"XNBw\x05\x00" + struct.pack("<I", 10 + len(rest)) + rest

@@ -4,8 +4,6 @@ using System.Linq;
 using BraveTo.SunBurn.Framework.Audio;
 using BraveTo.SunBurn.Framework.Content;
 using BraveTo.SunBurn.Framework.Core;
-using BraveTo.SunBurn.Framework.Driver.Xna;
-using BraveTo.SunBurn.Framework.Graphics;
 using BraveTo.SunBurn.Framework.Primitives;
 using GameLibrary.Axe.Audio;
 using Xunit;
@@ -16,8 +14,6 @@ namespace GameTests
     {
         static Audio Loaded(string name, int length)
         {
-            if (Platform.Instance == null)
-                new XNAPlatform(GraphicsProfile.Any);
             Audio audio = new Audio(name, length);
             audio.LoadContent(new ContentDatabase());
             return audio;

@@ -13,7 +13,6 @@ namespace AvatarAnimationCore
     {
         private const int BONE_COUNT = 71;
 
-        private string name;
         private TimeSpan length;
         private List<AvatarKeyFrame> keyframes;
         private TimeSpan currentPosition = TimeSpan.Zero;
@@ -24,7 +23,6 @@ namespace AvatarAnimationCore
         /// </summary>
         public CustomAvatarAnimationPlayer(string name, TimeSpan length, List<AvatarKeyFrame> keyframes, object expressionKeyframes)
         {
-            this.name = name;
             this.length = length;
             this.keyframes = keyframes;
             UpdateBoneTransforms();
