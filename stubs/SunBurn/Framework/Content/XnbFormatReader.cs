@@ -13,6 +13,16 @@ namespace BraveTo.SunBurn.Framework.Content
 {
     public class XnbFormatReader : ContentBinaryReader
     {
+        /// <summary>
+        /// The built-in readers of the value types that lists hold.
+        /// </summary>
+        private static readonly Dictionary<Type, ContentTypeReader> valueReaders = new Dictionary<Type, ContentTypeReader>
+        {
+            { typeof(int), new Int32Reader() },
+            { typeof(Matrix), new MatrixReader() },
+            { typeof(TimeSpan), new TimeSpanReader() },
+        };
+
         private ContentTypeReader[] readers;
         private List<KeyValuePair<int, Action<object>>> fixups = new List<KeyValuePair<int, Action<object>>>();
 
@@ -86,16 +96,10 @@ namespace BraveTo.SunBurn.Framework.Content
         /// </summary>
         internal T ReadRaw<T>()
         {
-            object value;
-            if (typeof(T) == typeof(int))
-                value = ReadInt32();
-            else if (typeof(T) == typeof(Matrix))
-                value = ReadMatrix();
-            else if (typeof(T) == typeof(TimeSpan))
-                value = new TimeSpan(ReadInt64());
-            else
+            ContentTypeReader reader;
+            if (!valueReaders.TryGetValue(typeof(T), out reader))
                 return ReadObject<T>();
-            return (T)value;
+            return (T)reader.Read(this);
         }
 
         /// <summary>
