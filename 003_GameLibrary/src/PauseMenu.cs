@@ -78,6 +78,7 @@ namespace GameLibrary
                 {
                     AudioManager.Play(GameAudio.MenuSelect, AudioCategory.Game);
                     BaseGameProgram.Instance.ResetToMainMenu();
+                    pauseMenuState = PauseMenuState.PauseMenu;
                 }
                 if (UI_InputManager.IsGamePadBTriggered() || UI_InputManager.IsGamePadBackTriggered()) // No back
                 {

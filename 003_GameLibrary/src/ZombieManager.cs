@@ -209,6 +209,10 @@ namespace GameLibrary
         public void Reset()
         {
             initialWaitTween.Reset();
+            for (int i = 0; i < zombies.Count; i++)
+            {
+                zombies[i].isActive = false;
+            }
             zombies.Clear();
         }
 

@@ -61,7 +61,8 @@ namespace GameTests
             Assert.InRange(game.Player.Position.Z, 118, 120);
 
             game.Run(101, 0.1);
-            Assert.NotEmpty(Zombies(game).zombies);
+            Zombie[] outAtQuit = Zombies(game).zombies.ToArray();
+            Assert.NotEmpty(outAtQuit);
             game.Player.Health = 10;
 
             game.PressPad(Buttons.Start);
@@ -73,6 +74,15 @@ namespace GameTests
             Assert.Empty(Zombies(game).zombies);
             Assert.Equal(Player.MAX_HEALTH, game.Player.Health);
             Assert.False(screen.Paused);
+            // the zombies that were out are back in the pool
+            Assert.Contains(Zombies(game).getNextFreeZombie(), outAtQuit);
+
+            // the next pause opens on the pause list again
+            game.Run(4.5);
+            game.PressPad(Buttons.Start);
+            game.PressPad(Buttons.A);
+            Assert.Equal("Light +1", game.Program.lightSetting.Current().name);
+            Assert.True(screen.Paused);
         }
 
         [Fact]
