@@ -1,5 +1,5 @@
 // Stand-in for SunBurn's ISceneObject (BraveTo.SunBurn.Engine.Core): a scene entity that is
-// geometry, found by ObjectManager.Find as a RenderableMesh.
+// geometry.
 namespace BraveTo.SunBurn.Engine.Core
 {
     public interface ISceneObject : ISceneEntity

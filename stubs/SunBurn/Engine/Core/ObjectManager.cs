@@ -1,7 +1,6 @@
 // Stand-in for SunBurn's object manager (BraveTo.SunBurn.Engine.Core): the entities placed in a
 // scene, found by their world bounds.
 using System.Collections.Generic;
-using BraveTo.SunBurn.Engine.Rendering;
 using BraveTo.SunBurn.Framework.Primitives;
 
 namespace BraveTo.SunBurn.Engine.Core
@@ -35,8 +34,7 @@ namespace BraveTo.SunBurn.Engine.Core
 
         /// <summary>
         /// Adds to foundObjects each held entity whose world bounds meet worldBounds (touching
-        /// counts) and that is a T; for T = RenderableMesh, each such scene object comes as a
-        /// RenderableMesh whose SceneObject is that object. The list is not cleared first.
+        /// counts) and that is a T. The list is not cleared first.
         /// </summary>
         public void Find<T>(List<T> foundObjects, BoundingBox worldBounds, ObjectFilter filter)
         {
@@ -48,8 +46,6 @@ namespace BraveTo.SunBurn.Engine.Core
                     continue;
                 if (entity is T found)
                     foundObjects.Add(found);
-                else if (typeof(T) == typeof(RenderableMesh) && entity is ISceneObject sceneObject)
-                    foundObjects.Add((T)(object)new RenderableMesh(sceneObject));
             }
         }
     }

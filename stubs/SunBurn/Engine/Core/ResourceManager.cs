@@ -1,21 +1,15 @@
-// Stand-in for SunBurn's resource manager (BraveTo.SunBurn.Engine.Core): holds the resources whose
-// lifetime follows the scene interface.
-using System.Collections.Generic;
-
+// Stand-in for SunBurn's resource manager (BraveTo.SunBurn.Engine.Core): takes the resources whose
+// lifetime follows the scene interface; it keeps none, since it frees nothing.
 namespace BraveTo.SunBurn.Engine.Core
 {
     public class ResourceManager
     {
-        private readonly List<object> owned = new List<object>();
-
         internal ResourceManager()
         {
         }
 
         public void AssignOwnership(object resource)
         {
-            if (!owned.Contains(resource))
-                owned.Add(resource);
         }
     }
 }

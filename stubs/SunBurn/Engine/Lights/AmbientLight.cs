@@ -4,10 +4,6 @@ namespace BraveTo.SunBurn.Engine.Lights
 {
     public class AmbientLight : BaseLight
     {
-        public AmbientLight()
-        {
-        }
-
         public AmbientLight(string name)
         {
             Name = name;

@@ -10,7 +10,5 @@ namespace BraveTo.SunBurn.Engine.Lights
         T Find<T>(string name, bool searchInherited) where T : class;
 
         void Submit(BaseLight light);
-
-        void Remove(BaseLight light);
     }
 }

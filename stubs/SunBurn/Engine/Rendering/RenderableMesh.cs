@@ -1,16 +1,11 @@
-// Stand-in for SunBurn's RenderableMesh (BraveTo.SunBurn.Engine.Rendering): how ObjectManager.Find
-// hands out a scene object when asked for meshes.
+// Stand-in for SunBurn's RenderableMesh (BraveTo.SunBurn.Engine.Rendering): a mesh of a scene
+// object. No scene file ships, so ObjectManager.Find finds none.
 using BraveTo.SunBurn.Engine.Core;
 
 namespace BraveTo.SunBurn.Engine.Rendering
 {
     public class RenderableMesh
     {
-        internal RenderableMesh(ISceneObject sceneObject)
-        {
-            SceneObject = sceneObject;
-        }
-
         public ISceneObject SceneObject { get; private set; }
     }
 }

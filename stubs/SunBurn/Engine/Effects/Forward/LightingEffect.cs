@@ -1,5 +1,5 @@
 // Stand-in for SunBurn's forward LightingEffect (BraveTo.SunBurn.Engine.Effects.Forward). It keeps
-// its transforms and lighting; SunBurn's renderer is not rebuilt, so it draws nothing.
+// its transforms; SunBurn's renderer is not rebuilt, so it draws nothing.
 using BraveTo.SunBurn.Engine.Lights;
 using BraveTo.SunBurn.Framework.Graphics.Effects;
 using BraveTo.SunBurn.Framework.Primitives;
@@ -21,17 +21,8 @@ namespace BraveTo.SunBurn.Engine.Effects.Forward
 
         public Matrix Projection { get; set; }
 
-        public StaticLightingEffectMode StaticLightingMode { get; private set; }
-
-        public CompositeLighting StaticLighting { get; private set; }
-
-        /// <summary>
-        /// Keeps the mode and lighting; there is no environment map to use.
-        /// </summary>
         public void SetStaticLighting(StaticLightingEffectMode mode, object environmentMap, ref CompositeLighting lighting)
         {
-            StaticLightingMode = mode;
-            StaticLighting = lighting;
         }
     }
 }

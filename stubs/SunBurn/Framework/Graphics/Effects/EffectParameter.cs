@@ -1,5 +1,5 @@
-// Stand-in for SunBurn's EffectParameter (BraveTo.SunBurn.Framework.Graphics.Effects): keeps the
-// last value set, readable through Value.
+// Stand-in for SunBurn's EffectParameter (BraveTo.SunBurn.Framework.Graphics.Effects): takes the
+// values set; no shader runs to read them.
 using BraveTo.SunBurn.Framework.Graphics.Textures;
 using BraveTo.SunBurn.Framework.Primitives;
 
@@ -7,36 +7,24 @@ namespace BraveTo.SunBurn.Framework.Graphics.Effects
 {
     public class EffectParameter
     {
-        internal EffectParameter(string name)
+        internal EffectParameter()
         {
-            Name = name;
         }
-
-        public string Name { get; private set; }
-
-        /// <summary>
-        /// The last value set, or null when none was.
-        /// </summary>
-        public object Value { get; private set; }
 
         public void SetValue(Texture2D value)
         {
-            Value = value;
         }
 
         public void SetValue(Matrix value)
         {
-            Value = value;
         }
 
         public void SetValue(Matrix[] value)
         {
-            Value = value;
         }
 
         public void SetValue(Vector3 value)
         {
-            Value = value;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace BraveTo.SunBurn.Framework.Graphics.Effects
                 EffectParameter parameter;
                 if (!parameters.TryGetValue(name, out parameter))
                 {
-                    parameter = new EffectParameter(name);
+                    parameter = new EffectParameter();
                     parameters[name] = parameter;
                 }
                 return parameter;

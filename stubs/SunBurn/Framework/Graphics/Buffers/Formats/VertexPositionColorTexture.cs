@@ -1,14 +1,9 @@
 // Stand-in for SunBurn's VertexPositionColorTexture (BraveTo.SunBurn.Framework.Graphics.Buffers.Formats):
 // the vertex format of the sprite renderer. Sprites are drawn by MonoGame's SpriteBatch here, so
 // nothing builds these vertices.
-using BraveTo.SunBurn.Framework.Primitives;
-
 namespace BraveTo.SunBurn.Framework.Graphics.Buffers.Formats
 {
     public struct VertexPositionColorTexture
     {
-        public Vector3 Position;
-        public Color Color;
-        public Vector2 TextureCoordinate;
     }
 }
