@@ -58,10 +58,10 @@ namespace AOTD_Xbox360Release {
 
     override public void UpdateRemote(GameTime gameTime) {
       base.UpdateRemote(gameTime);
-      // Remote players loop only IdleTwitch and Fall, while the local player loops only Idle and
-      // Walk; any other animation plays once and stops.
-      bool shouldLoop = currentAnimationType == AnimationType.IdleTwitch
-        || currentAnimationType == AnimationType.Fall;
+      // Remote players loop Idle and RunningGeneric, their walk, while the local player loops only
+      // Idle and Walk; any other animation plays once and stops.
+      bool shouldLoop = currentAnimationType == AnimationType.Idle
+        || currentAnimationType == AnimationType.RunningGeneric;
 
       // Throws if the current animation type has no entry in the dictionary built by
       // AvatarUtil.CreateAnimationData.
@@ -115,12 +115,10 @@ namespace AOTD_Xbox360Release {
         avatarRenderer.Projection = projectionXNA;
         avatarRenderer.View = viewXNA;
 
-        // Draw runs before the light values below are set, so the avatar is drawn with the
-        // lighting from the previous frame.
-        avatarRenderer.Draw(animations[(int)currentAnimationType]);
         avatarRenderer.AmbientLightColor = XnaMathUtil.toXnaVector3(lighting.AmbientColor);
         avatarRenderer.LightColor = XnaMathUtil.toXnaVector3(lighting.DiffuseColor);
         avatarRenderer.LightDirection = XnaMathUtil.toXnaVector3(lighting.Direction);
+        avatarRenderer.Draw(animations[(int)currentAnimationType]);
 
         //update the bones world space
         BonesToWorldSpace();

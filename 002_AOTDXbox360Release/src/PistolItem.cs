@@ -60,7 +60,7 @@ namespace AOTD_Xbox360Release {
         spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied, null, DepthStencilState.DepthRead, RasterizerState.CullNone);
         // A random spin between 0 and pi each frame keeps the flash from looking identical.
         float rotation = (float)(rnd.NextDouble() * Math.PI);
-        spriteBatch.Draw(AssetLibrary.MuzzelFlash, Vector2.Zero, Vector2.One, rotation, Vector2.Zero, Color.White, 1, true, false, false);
+        spriteBatch.Draw(AssetLibrary.MuzzelFlash, Vector2.Zero, Vector2.One, rotation, Vector2.Zero, muzzelFlashColor, 1, true, false, false);
         spriteBatch.End(world * view * projection);
       }
     }

@@ -47,13 +47,14 @@ namespace GameLibrary
         private Vector2[] itemPositions = null; // the list of item positions
 
         /// <summary>
-        /// The other constructors chain here for the scissor-enabled rasterizer state, then build
-        /// the row offsets.
+        /// The other constructors chain here for the scissor-enabled rasterizer state and the
+        /// default row offsets, then rebuild the offsets for their own row count.
         /// </summary>
         public ListSelect()
         {
             this._rasterizerState = Platform.Instance.GraphicsDevice.CreateRasterizerState();
             _rasterizerState.ScissorTestEnable = true;
+            initListPositions();
         }
 
         public ListSelect(int width, Vector2 position)

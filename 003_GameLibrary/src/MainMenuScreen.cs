@@ -175,9 +175,9 @@ namespace GameLibrary
         {
             if (mainMenuState == MainMenuState.PressStart)
             {
-                // Any of the four pads can claim the menu. The first signed-in pad that presses
-                // start becomes the controlling player, and the break stops any later pad from
-                // taking it over.
+                // Any of the four pads can claim the menu. The first pad that presses start becomes
+                // the controlling player if it is signed in, and the breaks stop any later pad from
+                // taking the press.
                 for (PlayerIndex pi = PlayerIndex.One; pi <= PlayerIndex.Four; pi++)
                 {
                     // Press Start Input
@@ -191,6 +191,7 @@ namespace GameLibrary
                         if (!pi.IsSignedInToLIVE())
                         {
                             this.ScreenManager.AddScreen(ScreenConstants.screenMap[Screens.GamerRequiredOkScreen]);
+                            break;
                         }
                         else
                         {

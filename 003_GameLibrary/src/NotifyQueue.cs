@@ -109,8 +109,9 @@ namespace GameLibrary
                     notify.message.Append(gamerTag);
                     notify.message.Append(NotifyQueue.frag);
                     break;
-                // Unknown types are still queued, carrying whatever message Reset left.
+                // Other types are still queued, with an empty message.
                 default:
+                    notify.message.Length = 0;
                     break;
             }
             notifications.Add(notify);

@@ -216,10 +216,9 @@ namespace GameLibrary
             Audio a = GameAudio.HitQueue.GetAudio();
             AudioManager.Play(a, 2);
 
-            // Health is a float, so a player left at exactly 0 is not downed; only a value below
-            // zero starts the faint. The isDead check keeps later hits from restarting it or
-            // sending a second report.
-            if (Health < 0 && !isDead) // red screen?
+            // A player left at 0 or below is downed. The isDead check keeps later hits from
+            // restarting the faint or sending a second report.
+            if (Health <= 0 && !isDead) // red screen?
             {
                 uninteruptableAnimations[(int)AnimationType.Faint].Reset();
                 PlayAnimation(AnimationType.Faint);
@@ -251,6 +250,8 @@ namespace GameLibrary
             // update physics
             collisionBounds.Min = Position + min;
             collisionBounds.Max = Position + max;
+            attackBounds.Min = Position + minAttack;
+            attackBounds.Max = Position + maxAttack;
 
             // temporary?
             if (Position.Y < -1.85)
@@ -266,9 +267,12 @@ namespace GameLibrary
                     TryToMoveTo(new Vector3(Velocity.X, 0, 0), gameTime);
             }
 
-            // wheneveer animations change reset the swing attack counter
+            // wheneveer animations change reset the swing attack counter and arm the next hit
             if (lastAnimationType != currentAnimationType)
+            {
                 attackCounter = 0;
+                attacked = true;
+            }
 
             // listen for attack animation frames. Attack by collision detection
             checkAttacksRemote(gameTime);
@@ -748,16 +752,15 @@ namespace GameLibrary
 
         public void checkAttacksRemote(GameTime gameTime)
         {
-            // The counter is reset whenever the remote animation type changes, so a hit lands once
-            // a SwingGeneric pose has been held past attackFrame.
+            // The counter is reset and attacked set whenever the remote animation type changes, so
+            // a hit lands once a SwingGeneric pose has been held past attackFrame.
             attackCounter += gameTime.ElapsedGameTime.Milliseconds;
             bool hitFrame = attackCounter > attackFrame;   
             // localListeningPlayers. test attack bounds against listening players, and remove attacks after frames. 
             if (currentAnimationType == AnimationType.SwingGeneric)
             {
-                // Remote hits land on the local player only. attacked is cleared but not tested
-                // here, so repeated hits are limited only by hitFrame and the animation.
-                if (hitFrame &&
+                // Remote hits land on the local player only, once per swing.
+                if (attacked && hitFrame &&
                     attackBounds.Intersects(BaseGameProgram.Instance.player.collisionBounds))
                 {
                         Item item = itemTracker.getItem(currentItem);
@@ -871,10 +874,10 @@ namespace GameLibrary
             for(int i = 0; i < sceneEntities.Count; i++)
             {
                 ItemComponent itemComponent = sceneEntities[i].Components.GetComponent<ItemComponent>(false);
-                if (itemComponent != null)
+                if (itemComponent != null && itemHints.Count < itemHintPool.Length)
                 {
-                    // Hints come from a fixed pool of 10 entries; more than ten item entities in
-                    // range runs past the array.
+                    // Hints come from a fixed pool of 10 entries; items past the tenth in range
+                    // get no hint.
                     ItemHint hint = itemHintPool[itemHints.Count];
                     hint.name = sceneEntities[i].Name;
                     hint.position = sceneEntities[i].World.Translation;

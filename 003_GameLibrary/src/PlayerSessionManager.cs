@@ -94,7 +94,7 @@ namespace GameLibrary
 		private void GamerJoinedEventHandler( object sender, GamerJoinedEventArgs e )
 		{
 			// Remote gamers get a new Player. A packet read earlier may already have created one,
-			// in which case the existing dictionary entry is kept.
+			// in which case the existing dictionary entry is kept and becomes the gamer's tag.
 			if ( !e.Gamer.IsLocal )
 			{
         Player player = BaseGameProgram.Instance.CreatePlayer();
@@ -105,6 +105,10 @@ namespace GameLibrary
         if (!BaseGameProgram.Instance.players.ContainsKey(e.Gamer.Gamertag))
         {
           BaseGameProgram.Instance.players[e.Gamer.Gamertag] = player;
+        }
+        else
+        {
+          player = BaseGameProgram.Instance.players[e.Gamer.Gamertag];
         }
 
         // Place the avatar in the gamer's tag. This allows the gamer's avatar to be easily and quickly accessed through our player dictionary.
@@ -246,7 +250,7 @@ namespace GameLibrary
 
           // Walking becomes Idle when there is no horizontal velocity and RunningGeneric
           // otherwise. Both punches map to Punch. Faint marks the player fragged. Any other value
-          // becomes SwingGeneric and restarts Slam.
+          // becomes SwingGeneric. Faint and Slam restart only when the animation changes to them.
           if ( animationtoconsider == AnimationType.FistsWalking || animationtoconsider == AnimationType.MeleeWalking )
 					{
             if (vel.X == 0 && vel.Z == 0)
@@ -271,12 +275,14 @@ namespace GameLibrary
           else if ( animationtoconsider == AnimationType.Faint )
           {
             player.fragged = true;
-            player.uninteruptableAnimations[(int)UninteruptableAnimation.Faint].Reset();
+            if (player.currentAnimationType != AnimationType.Faint)
+              player.uninteruptableAnimations[(int)UninteruptableAnimation.Faint].Reset();
           }
           else
           {
             animationtoconsider = AnimationType.SwingGeneric;
-            player.uninteruptableAnimations[(int)UninteruptableAnimation.Slam].Reset();
+            if (player.currentAnimationType != AnimationType.SwingGeneric)
+              player.uninteruptableAnimations[(int)UninteruptableAnimation.Slam].Reset();
           }
 
           // The animation is only switched on a change, so a looping animation is not restarted by
@@ -359,14 +365,14 @@ namespace GameLibrary
             {
               BaseGameProgram.Instance.player.firedNetworkFlag = false;
 
-              // These bytes remain in packetWriter until its next SendData, so they lead the
-              // following packet.
+              // The shot goes out as a packet of its own.
               packetWriter.Write((byte)Message.GUNSHOT_ANIMATION);
               packetWriter.Write((int)BaseGameProgram.Instance.player.Position.X);
               packetWriter.Write((int)BaseGameProgram.Instance.player.Position.Z);
 
               packetWriter.Write(BaseGameProgram.Instance.player.cameraLookatRef.X);
               packetWriter.Write(BaseGameProgram.Instance.player.cameraLookatRef.Y);
+              gamer.SendData(packetWriter, sendOptions);
             }
 
             // Any change to sendOptions lasts for one send tick only.

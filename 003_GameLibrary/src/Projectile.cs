@@ -108,9 +108,8 @@ namespace GameLibrary
                     {
                         p.Hit(rollDamage());
                         IsCompleted = true;
-                        // The break stops after the first remote hit, but the zombie loop still
-                        // runs, so one bullet can damage both a player and a zombie.
-                        break;
+                        // The first remote hit spends the bullet, so no zombie is tested.
+                        return;
                     }
                 }
             }

@@ -113,13 +113,14 @@ namespace GameLibrary
         private BoundingBox testBounds = new BoundingBox();
 
         /// <summary>
-        /// Revives a pooled zombie; animation tweens and Position are left untouched.
+        /// Revives a pooled zombie walking; animation tweens and Position are left untouched.
         /// </summary>
         public void Init()
         {
             isActive = true;
             isDead = false;
             Health = MAX_HEALTH;
+            currentAnimationType = ZombieAnimationType.Walk;
         }
 
         /// <summary>
@@ -149,8 +150,7 @@ namespace GameLibrary
         }
 
         /// <summary>
-        /// Health can go below zero; death only triggers once, when Health &lt; 0, so exactly 0
-        /// still lives.
+        /// Health can go below zero; death only triggers once, when Health reaches 0 or less.
         /// </summary>
         public void Hit(int damage)
         {
@@ -163,7 +163,7 @@ namespace GameLibrary
                 currentAnimationType = ZombieAnimationType.Hit1;
             }
 
-            if (Health < 0 && !isDead) {
+            if (Health <= 0 && !isDead) {
                 isDead = true;
                 currentAnimationType = ZombieAnimationType.Die;
                 dieTween.Reset();

@@ -66,6 +66,11 @@ namespace GameTests
             manager.Update(new GameTime(TimeSpan.FromMilliseconds(100)));
             manager.Update(new GameTime(TimeSpan.FromMilliseconds(16)));
             Assert.True(shot.HasExpired);
+
+            // a sound never loaded has nothing to play
+            AudioInstance unloaded = new Audio("Audio\\pistol-shot", 250).NewInstance(2);
+            unloaded.Update(new GameTime(TimeSpan.FromMilliseconds(16)));
+            Assert.True(unloaded.HasExpired);
         }
     }
 }

@@ -210,11 +210,15 @@ namespace GameTests
         {
             TestGame game = InGame();
             Player player = game.Player;
-            SceneEntity pistol = new SceneEntity("Pistol");
-            pistol.World = Matrix.CreateTranslation(player.Position + new Vector3(1, 0, 0));
-            pistol.ObjectSpaceBoundingBox = new BraveTo.SunBurn.Framework.Primitives.BoundingBox(new Vector3(-0.2f, 0, -0.2f), new Vector3(0.2f, 0.4f, 0.2f));
-            pistol.Components.Add(new ItemComponent());
-            game.Program.SceneInterface.ObjectManager.Submit(pistol);
+            Action<string> lay = name =>
+            {
+                SceneEntity item = new SceneEntity(name);
+                item.World = Matrix.CreateTranslation(player.Position + new Vector3(1, 0, 0));
+                item.ObjectSpaceBoundingBox = new BraveTo.SunBurn.Framework.Primitives.BoundingBox(new Vector3(-0.2f, 0, -0.2f), new Vector3(0.2f, 0.4f, 0.2f));
+                item.Components.Add(new ItemComponent());
+                game.Program.SceneInterface.ObjectManager.Submit(item);
+            };
+            lay("Pistol");
             BaseGameProgram.DEBUG = false;
             player.itemTracker = new ItemTracker();
             BaseGameProgram.DEBUG = true;
@@ -230,6 +234,12 @@ namespace GameTests
             game.Frame();
             Assert.True(player.itemTracker.hasItem(ItemTypes.Pistol));
             Assert.Empty(player.itemHints);
+
+            // past the ten hints the pool holds, items lie there without one
+            for (int i = 0; i < 11; i++)
+                lay("Sword");
+            game.Run(0.1);
+            Assert.Equal(10, player.itemHints.Count);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AOTD_Xbox360Release;
 using GameLibrary;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
@@ -54,6 +55,21 @@ namespace GameTests
                     packets.Add(reader.ReadBytes(length));
             }
             return packets;
+        }
+
+        /// <summary>
+        /// Bob's machine sends his player's state, as UpdateSession writes it.
+        /// </summary>
+        static void Standard(NetworkSession bob, float yaw, Vector3 position, Vector3 velocity, AnimationType animation, ItemTypes item)
+        {
+            PacketWriter writer = new PacketWriter();
+            writer.Write((byte)Message.STANDARD);
+            writer.Write(yaw);
+            writer.Write(position);
+            writer.Write(velocity);
+            writer.Write((byte)animation);
+            writer.Write((byte)item);
+            bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
         }
 
         static bool Notified(TestGame game, string message)
@@ -130,6 +146,12 @@ namespace GameTests
             Assert.Null(game.Program.networkSession);
             game.Press(Keys.Escape);
             Assert.Equal("MultiPlayerSelectScreen", game.TopScreen.GetType().Name);
+
+            // a list made with its default rows draws them
+            ListSelect list = new ListSelect();
+            list.LoadContent();
+            list.Items.Add(new ListItem { Name = "Bob" });
+            list.Draw(new BraveTo.SunBurn.Framework.Core.GameTime(TimeSpan.Zero));
         }
 
         [Fact]
@@ -146,14 +168,7 @@ namespace GameTests
                 // the game asks every player without an avatar for one
                 Assert.Contains(Received(bob), p => p[0] == (byte)Message.REQUEST_AVATAR);
 
-                PacketWriter writer = new PacketWriter();
-                writer.Write((byte)Message.STANDARD);
-                writer.Write(1.5f);
-                writer.Write(new Vector3(5, -1.8f, 7));
-                writer.Write(Vector3.Zero);
-                writer.Write((byte)AnimationType.FistsWalking);
-                writer.Write((byte)ItemTypes.Pistol);
-                bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
+                Standard(bob, 1.5f, new Vector3(5, -1.8f, 7), Vector3.Zero, AnimationType.FistsWalking, ItemTypes.Pistol);
                 game.Frame();
                 Assert.Equal(1.5f, remote.Yaw);
                 Assert.Equal(5, remote.Position.X, 3);
@@ -161,6 +176,24 @@ namespace GameTests
                 Assert.Equal(AnimationType.Idle, remote.currentAnimationType);
                 Assert.Equal(ItemTypes.Pistol, remote.currentItem);
 
+                // walking, Bob's one-second clip loops
+                Standard(bob, 1.5f, new Vector3(5, -1.8f, 7), new Vector3(0, 0, 0.001f), AnimationType.FistsWalking, ItemTypes.Pistol);
+                game.Run(1.2);
+                IAvatarAnimation walk = ((AvatarPlayer)remote).getCurrentAnimation();
+                Assert.Equal(AnimationType.RunningGeneric, remote.currentAnimationType);
+                Assert.True(walk.CurrentPosition < TimeSpan.FromSeconds(1));
+
+                // a swing held over this player hits it once, and the same swing sent again does
+                // not restart the slam
+                Vector3 onMe = new Vector3(game.Player.Position.X, game.Player.Position.Y, game.Player.Position.Z);
+                Standard(bob, 0, onMe, Vector3.Zero, AnimationType.SwingAxe, ItemTypes.Fists);
+                game.Run(0.4);
+                Standard(bob, 0, onMe, Vector3.Zero, AnimationType.SwingAxe, ItemTypes.Fists);
+                game.Run(0.4);
+                Assert.True(remote.uninteruptableAnimations[(int)UninteruptableAnimation.Slam].IsComplete());
+                Assert.InRange(game.Player.Health, Player.MAX_HEALTH - 39, Player.MAX_HEALTH - 20);
+
+                PacketWriter writer = new PacketWriter();
                 writer.Write((byte)Message.RESPONSE_AVATAR);
                 writer.Write(new byte[Constants.AVATAR_DESCRIPTION_LENGTH]);
                 bob.LocalGamers[0].SendData(writer, SendDataOptions.ReliableInOrder);
@@ -170,6 +203,11 @@ namespace GameTests
                 Assert.NotNull(remote.avatarRenderer);
                 byte[] response = Received(bob).Single(p => p[0] == (byte)Message.RESPONSE_AVATAR);
                 Assert.Equal(1 + Constants.AVATAR_DESCRIPTION_LENGTH, response.Length);
+
+                // a shot fired here goes out in a packet of its own
+                game.Player.firedNetworkFlag = true;
+                game.Run(0.2);
+                Assert.Contains(Received(bob), p => p[0] == (byte)Message.GUNSHOT_ANIMATION && p.Length == 17);
 
                 // a shot fired on Bob's machine flies here as a projectile
                 Zombie zombie = game.Program.mainGameScreen.zombieManager.getNextFreeZombie();
@@ -185,6 +223,21 @@ namespace GameTests
                 game.Frame();
                 game.Frame();
                 Assert.True(zombie.Health < Zombie.MAX_HEALTH);
+
+                // a bullet that meets Bob and the zombie at once hits Bob alone
+                Standard(bob, 0, new Vector3(20, -1.8f, 30), Vector3.Zero, AnimationType.FistsWalking, ItemTypes.Fists);
+                game.Frame();
+                float zombieHealth = zombie.Health;
+                writer.Write((byte)Message.GUNSHOT_ANIMATION);
+                writer.Write(20);
+                writer.Write(30);
+                writer.Write(0f);
+                writer.Write(0f);
+                bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
+                game.Frame();
+                game.Frame();
+                Assert.True(remote.Health < Player.MAX_HEALTH);
+                Assert.Equal(zombieHealth, zombie.Health);
 
                 // online, a fall is reported to the others instead of shown here
                 game.Player.Hit(100);

@@ -119,14 +119,14 @@ namespace GameLibrary.Axe.Audio
 
 
         /// <summary>
-        ///   Returns the manual playback length in milliseconds. Setting it resets the length to zero.
+        ///   The manual playback length in milliseconds.
         /// </summary>
         public int Length {
             get {
                 return length;
             }
             set {
-                length = 0;
+                length = value;
             }
         }
 
@@ -180,6 +180,10 @@ namespace GameLibrary.Axe.Audio
         /// </summary>
         /// <param name="gameTime">The current game time object.</param>
         public void Update(GameTime gameTime) {
+            // without a sound effect there is nothing to play, so the instance stays stopped
+            if (instance == null)
+                return;
+
             // only advance the playback time of sounds that are playing
             if (instance.State == SoundState.Playing) {
                 // A length of 0 leaves stopping to the sound itself. Time only grows while
