@@ -72,6 +72,20 @@ namespace GameTests
             bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
         }
 
+        /// <summary>
+        /// Bob's machine reports a shot fired from (20, 30) that stays where it starts.
+        /// </summary>
+        static void Gunshot(NetworkSession bob)
+        {
+            PacketWriter writer = new PacketWriter();
+            writer.Write((byte)Message.GUNSHOT_ANIMATION);
+            writer.Write(20);
+            writer.Write(30);
+            writer.Write(0f);
+            writer.Write(0f);
+            bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
+        }
+
         static bool Notified(TestGame game, string message)
         {
             return game.Program.mainGameScreen.notifications.notifications.Any(n => n.message.ToString() == message);
@@ -214,12 +228,7 @@ namespace GameTests
                 zombie.Position = new SunBurnVector3(20, -1.8f, 30);
                 zombie.Init();
                 game.Program.mainGameScreen.zombieManager.zombies.Add(zombie);
-                writer.Write((byte)Message.GUNSHOT_ANIMATION);
-                writer.Write(20);
-                writer.Write(30);
-                writer.Write(0f);
-                writer.Write(0f);
-                bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
+                Gunshot(bob);
                 game.Frame();
                 game.Frame();
                 Assert.True(zombie.Health < Zombie.MAX_HEALTH);
@@ -228,12 +237,7 @@ namespace GameTests
                 Standard(bob, 0, new Vector3(20, -1.8f, 30), Vector3.Zero, AnimationType.FistsWalking, ItemTypes.Fists);
                 game.Frame();
                 float zombieHealth = zombie.Health;
-                writer.Write((byte)Message.GUNSHOT_ANIMATION);
-                writer.Write(20);
-                writer.Write(30);
-                writer.Write(0f);
-                writer.Write(0f);
-                bob.LocalGamers[0].SendData(writer, SendDataOptions.InOrder);
+                Gunshot(bob);
                 game.Frame();
                 game.Frame();
                 Assert.True(remote.Health < Player.MAX_HEALTH);
