@@ -89,13 +89,13 @@ namespace BraveTo.SunBurn.Framework.Models
 
                 // A bone without a parent gets its own transform unchanged.
                 if (bone.Parent == null)
-                    destinationBoneTransforms[i] = bone.inverseAbsoluteTransform;
+                    destinationBoneTransforms[i] = bone.transform;
                 else
                 {
                     int parentIndex = bone.Parent.Index;
                     // Computes child local times parent absolute, the row-vector convention where
                     // the local transform is applied first.
-                    Matrix.Multiply(ref bone.inverseAbsoluteTransform, ref destinationBoneTransforms[parentIndex],
+                    Matrix.Multiply(ref bone.transform, ref destinationBoneTransforms[parentIndex],
                         out destinationBoneTransforms[i]);
                 }
             }

@@ -14,10 +14,10 @@ namespace BraveTo.SunBurn.Framework.Models
     public class ModelBone
     {
         /// <summary>
-        /// Despite its name, this field holds the transform relative to the parent, which the
-        /// Transform property exposes. It starts as identity.
+        /// Holds the transform relative to the parent, which the Transform property exposes. It
+        /// starts as identity.
         /// </summary>
-        internal Matrix inverseAbsoluteTransform = Matrix.Identity;
+        internal Matrix transform = Matrix.Identity;
 
         private ModelBoneCollection children;
 
@@ -78,8 +78,8 @@ namespace BraveTo.SunBurn.Framework.Models
         {
             // Matrix is copied on get and set, so changing the returned value does not change the
             // bone.
-            get { return inverseAbsoluteTransform; }
-            set { inverseAbsoluteTransform = value; }
+            get { return transform; }
+            set { transform = value; }
         }
 
         #region Utilities

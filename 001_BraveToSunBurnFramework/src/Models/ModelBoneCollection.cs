@@ -8,7 +8,7 @@ namespace BraveTo.SunBurn.Framework.Models
     /// <summary>
     /// Stores a collection of ModelBone instances.
     /// </summary>
-    public class ModelBoneCollection : System.Collections.Generic.List<ModelBone>
+    public class ModelBoneCollection : List<ModelBone>
     {
         #region Properties
 

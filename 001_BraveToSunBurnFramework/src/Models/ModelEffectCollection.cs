@@ -9,7 +9,7 @@ namespace BraveTo.SunBurn.Framework.Models
     /// <summary>
     /// Stores a collection of Effect instances.
     /// </summary>
-    public class ModelEffectCollection : System.Collections.Generic.List<BraveTo.SunBurn.Framework.Graphics.Effects.Effect>
+    public class ModelEffectCollection : List<Effect>
     {
     }
 }

@@ -8,7 +8,7 @@ namespace BraveTo.SunBurn.Framework.Models
     /// <summary>
     /// Stores a collection of ModelMesh instances.
     /// </summary>
-    public class ModelMeshCollection : System.Collections.Generic.List<ModelMesh>
+    public class ModelMeshCollection : List<ModelMesh>
     {
         #region Properties
 

@@ -1,4 +1,5 @@
 #region Using Statements
+using BraveTo.SunBurn.Framework.Graphics.Buffers;
 using BraveTo.SunBurn.Framework.Graphics.Effects;
 using BraveTo.SunBurn.Framework.Models;
 using System;
@@ -10,7 +11,7 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
     /// <summary>
     /// Used to handle reading any Model object from a binary XNB build.
     /// </summary>
-    public class ModelReader : ContentTypeReader<BraveTo.SunBurn.Framework.Models.Model>
+    public class ModelReader : ContentTypeReader<Model>
     {
         /// <summary>
         /// We always support background loading.
@@ -38,7 +39,7 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
             // Below 255 bones a reference fits in one byte; otherwise it takes four bytes. Both
             // sides must use the same threshold.
             if (count < 255)
-                boneIndex = (uint)reader.ReadByte();
+                boneIndex = reader.ReadByte();
             else
                 boneIndex = reader.ReadUInt32();
 
@@ -63,13 +64,13 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
             //Read skeleton bones
             uint boneCount = xfr.ReadUInt32();
 
-            BraveTo.SunBurn.Framework.Models.Model model = new BraveTo.SunBurn.Framework.Models.Model();
+            Model model = new Model();
 
             // All bones are created before any hierarchy is read, because parent and child
             // references may point forward in the list.
             for (uint boneIndex = 0; boneIndex < boneCount; boneIndex++)
             {
-                BraveTo.SunBurn.Framework.Models.ModelBone bone = new BraveTo.SunBurn.Framework.Models.ModelBone();
+                ModelBone bone = new ModelBone();
 
                 bone.Name = xfr.ReadObject<string>();
 
@@ -84,7 +85,7 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
 
             // Hierarchy records follow in the same order as the bones. Each one is a parent
             // reference followed by a counted list of child references.
-            foreach (BraveTo.SunBurn.Framework.Models.ModelBone boneInfo in model.Bones)
+            foreach (ModelBone boneInfo in model.Bones)
             {
                 int parentBoneIndex = ReadBoneReference(xfr, boneCount);
 
@@ -106,7 +107,7 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
 
             for (int i = 0; i < meshCount; i++)
             {
-                BraveTo.SunBurn.Framework.Models.ModelMesh mesh = new BraveTo.SunBurn.Framework.Models.ModelMesh();
+                ModelMesh mesh = new ModelMesh();
 
                 mesh.Name = xfr.ReadObject<string>();
 
@@ -126,7 +127,7 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
                 // references, in that order.
                 for (uint j = 0; j < meshPartCount; j++)
                 {
-                    BraveTo.SunBurn.Framework.Models.ModelMeshPart part = new BraveTo.SunBurn.Framework.Models.ModelMeshPart();
+                    ModelMeshPart part = new ModelMeshPart();
 
                     part.VertexOffset = xfr.ReadInt32();
                     part.NumVertices = xfr.ReadInt32();
@@ -140,13 +141,13 @@ namespace BraveTo.SunBurn.Framework.Content.Readers
 
                     // Shared resources may be resolved later, so each part gets its buffer or
                     // effect through the callback rather than a return value.
-                    reader.ReadSharedResource<BraveTo.SunBurn.Framework.Graphics.Buffers.VertexBuffer>(
-                        delegate(BraveTo.SunBurn.Framework.Graphics.Buffers.VertexBuffer vb) { part.VertexBuffer = vb; });
+                    reader.ReadSharedResource<VertexBuffer>(
+                        delegate(VertexBuffer vb) { part.VertexBuffer = vb; });
 
-                    reader.ReadSharedResource<BraveTo.SunBurn.Framework.Graphics.Buffers.IndexBuffer>(
-                        delegate(BraveTo.SunBurn.Framework.Graphics.Buffers.IndexBuffer ib) { part.IndexBuffer = ib; });
+                    reader.ReadSharedResource<IndexBuffer>(
+                        delegate(IndexBuffer ib) { part.IndexBuffer = ib; });
 
-                    reader.ReadSharedResource<BraveTo.SunBurn.Framework.Graphics.Effects.Effect>(
+                    reader.ReadSharedResource<Effect>(
                        delegate(Effect e) { part.Effect = e; });
                 }
             }
