@@ -73,13 +73,13 @@ namespace GameLibrary
         // When the Start Game menu entry is selected
         public void CreateGameSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            GameLibrary.Axe.Audio.AudioManager.Play(GameAudio.MenuSelect, 4);
+            GameLibrary.Axe.Audio.AudioManager.Play(GameAudio.MenuSelect, GameAudio.Menu);
             BaseGameProgram.Instance.StartOnlineGame(true);
         }
 
         public void BackSelected(object sender, EventArgs e)
         {
-            GameLibrary.Axe.Audio.AudioManager.Play(GameAudio.MenuSelect, 4);
+            GameLibrary.Axe.Audio.AudioManager.Play(GameAudio.MenuSelect, GameAudio.Menu);
             ExitScreen();
         }
         

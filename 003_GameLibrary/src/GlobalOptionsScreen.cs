@@ -147,7 +147,7 @@ namespace GameLibrary
         /// </summary>
         public void YSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuMove, 4);
+            AudioManager.Play(GameAudio.MenuMove, GameAudio.Menu);
             // Toggles between 1 and -1; any other value becomes 1. CompositeInputSource multiplies
             // the look amount by this sign.
             GameProperties.YControl = (GameProperties.YControl == 1) ? -1 : 1;
@@ -158,7 +158,7 @@ namespace GameLibrary
         /// </summary>
         public void XZSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuMove, 4);
+            AudioManager.Play(GameAudio.MenuMove, GameAudio.Menu);
             // Same toggle for the turn amount. A value of -1 flips the horizontal turn direction.
             GameProperties.XZControl = (GameProperties.XZControl == 1) ? -1 : 1;
         }
@@ -168,7 +168,7 @@ namespace GameLibrary
         /// </summary>
         public void ControlsSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuMove, 4);
+            AudioManager.Play(GameAudio.MenuMove, GameAudio.Menu);
             // The Controls screen comes from the shared map, so the same instance is pushed on
             // every selection.
             ScreenManager.AddScreen(ScreenConstants.screenMap[Screens.Controls]);
@@ -180,7 +180,7 @@ namespace GameLibrary
         /// </summary>
         public void BackSelected(object sender, EventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuMove, 4);
+            AudioManager.Play(GameAudio.MenuMove, GameAudio.Menu);
             ExitScreen();
         }
         #endregion

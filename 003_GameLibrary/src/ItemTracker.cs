@@ -13,13 +13,13 @@ namespace GameLibrary
 
         public ItemTracker()
         {
-            acquiredItems[0] = new Item(ItemTypes.Fists);
+            acquiredItems[(int)ItemTypes.Fists] = new Item(ItemTypes.Fists);
             if (BaseGameProgram.DEBUG)
             {
-                acquiredItems[2] = new Item(ItemTypes.Shovel);
-                acquiredItems[3] = new Item(ItemTypes.Hatchet, 30, 50);
-                acquiredItems[1] = new Item(ItemTypes.Sword, 40, 75);
-                acquiredItems[4] = new Item(ItemTypes.Pistol, 40, 75);
+                acquiredItems[(int)ItemTypes.Shovel] = new Item(ItemTypes.Shovel);
+                acquiredItems[(int)ItemTypes.Hatchet] = new Item(ItemTypes.Hatchet, 30, 50);
+                acquiredItems[(int)ItemTypes.Sword] = new Item(ItemTypes.Sword, 40, 75);
+                acquiredItems[(int)ItemTypes.Pistol] = new Item(ItemTypes.Pistol, 40, 75);
             }
         }
         public int itemCount()
@@ -72,19 +72,19 @@ namespace GameLibrary
         {
             if (name.Equals("Shovel"))
             {
-                acquiredItems[2] = new Item(ItemTypes.Shovel);
+                acquiredItems[(int)ItemTypes.Shovel] = new Item(ItemTypes.Shovel);
             }
             else if (name.Equals("Hatchet"))
             {
-                acquiredItems[3] = new Item(ItemTypes.Hatchet);
+                acquiredItems[(int)ItemTypes.Hatchet] = new Item(ItemTypes.Hatchet);
             }
             else if (name.Equals("Sword"))
             {
-                acquiredItems[1] = new Item(ItemTypes.Sword, 40, 75);
+                acquiredItems[(int)ItemTypes.Sword] = new Item(ItemTypes.Sword, 40, 75);
             }
             else if (name.Equals("Pistol"))
             {
-                acquiredItems[4] = new Item(ItemTypes.Pistol, 80, 200);
+                acquiredItems[(int)ItemTypes.Pistol] = new Item(ItemTypes.Pistol, 80, 200);
             }
         }
     }

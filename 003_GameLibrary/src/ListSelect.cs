@@ -135,7 +135,7 @@ namespace GameLibrary
                 if (index < items.Count - 1)
                 {
                     index++;
-                    AudioManager.Play(GameAudio.MenuMove, 4);
+                    AudioManager.Play(GameAudio.MenuMove, GameAudio.Menu);
                 }
             }
             // if down
@@ -144,7 +144,7 @@ namespace GameLibrary
                 if (index > 0)
                 {
                     index--;
-                    AudioManager.Play(GameAudio.MenuMove, 4);
+                    AudioManager.Play(GameAudio.MenuMove, GameAudio.Menu);
                 }
             }
         }

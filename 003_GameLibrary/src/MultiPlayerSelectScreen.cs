@@ -104,7 +104,7 @@ namespace GameLibrary
         /// </summary>
         public void CreateSessionSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuSelect, 4);
+            AudioManager.Play(GameAudio.MenuSelect, GameAudio.Menu);
             // The same instance is pushed each time, so it keeps any state left from its previous
             // use.
             ScreenManager.AddScreen(createGameScreen);
@@ -115,7 +115,7 @@ namespace GameLibrary
         /// </summary>
         public void JoinSessionSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuSelect, 4);
+            AudioManager.Play(GameAudio.MenuSelect, GameAudio.Menu);
             // A new JoinGameScreen is created on each selection, so every search starts from fresh
             // state.
             ScreenManager.AddScreen(new JoinGameScreen());
@@ -126,7 +126,7 @@ namespace GameLibrary
         /// </summary>
         public void BackSelected(object sender, EventArgs e)
         {
-            AudioManager.Play(GameAudio.MenuSelect, 4);
+            AudioManager.Play(GameAudio.MenuSelect, GameAudio.Menu);
             ExitScreen();
         }
         #endregion

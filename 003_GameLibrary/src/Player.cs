@@ -205,7 +205,7 @@ namespace GameLibrary
 
             // The dread sound plays on every respawn except the first load.
             if (!firstSpawn)
-                AudioManager.Play(GameAudio.Dread, 2);
+                AudioManager.Play(GameAudio.Dread, GameAudio.Player);
 
             firstSpawn = false;
         }
@@ -214,7 +214,7 @@ namespace GameLibrary
             Health -= damage;
             HUD.Hit(Health);
             Audio a = GameAudio.HitQueue.GetAudio();
-            AudioManager.Play(a, 2);
+            AudioManager.Play(a, GameAudio.Player);
 
             // A player left at 0 or below is downed. The isDead check keeps later hits from
             // restarting the faint or sending a second report.
@@ -229,7 +229,7 @@ namespace GameLibrary
                 {
                     // Online, the downing goes out as a single message byte and no local
                     // notification is added; offline it shows as a FRAG notice instead.
-                    BaseGameProgram.Instance.psm.messages.Add((byte)70);
+                    BaseGameProgram.Instance.psm.messages.Add(Constants.PLAYER_FRAGGED);
                 }
                 else
                 {
@@ -355,14 +355,13 @@ namespace GameLibrary
 
             // grab collidemeshes from the scene
             collisionMeshes.Clear(); // always need to clear first
-            // The filter value is cast straight to ObjectFilter; these meshes feed the ground test
-            // and the falling step below.
-            scene.ObjectManager.Find(collisionMeshes, collisionBounds, (ObjectFilter)65535);
+            // These meshes feed the ground test and the falling step below.
+            scene.ObjectManager.Find(collisionMeshes, collisionBounds, ObjectFilter.All);
             
             sceneEntities.Clear(); // always need to clear first
             scene.ObjectManager.Find(sceneEntities,
                 detectionBounds,
-                    (ObjectFilter)65535);
+                    ObjectFilter.All);
 
 
             if (!IsCollidingWithGround())
@@ -395,7 +394,7 @@ namespace GameLibrary
             if (!isJumping && isWalking && BaseGameProgram.Instance.GameAudio.canPlay(RepeatableSounds.WalkingSound))
             {
                 Audio a = GameAudio.FootstepsQueue.GetAudio();
-                AudioManager.Play(a, 2);
+                AudioManager.Play(a, GameAudio.Player);
             }
 
             // update listenting bounds
@@ -437,7 +436,7 @@ namespace GameLibrary
             // This replaces the meshes found around the current position, so IsCollidingWithObject
             // and any later ground test see the probe area instead.
             collisionMeshes.Clear();
-            scene.ObjectManager.Find(collisionMeshes, testBounds, (ObjectFilter)65535);
+            scene.ObjectManager.Find(collisionMeshes, testBounds, ObjectFilter.All);
 
             bool playerCollide = false;
             foreach (Player p in BaseGameProgram.Instance.players.Values)
@@ -621,7 +620,7 @@ namespace GameLibrary
                 {
                     PlayAnimation(AnimationType.Shoot);
                     uninteruptableAnimations[(int)AnimationType.Shoot].Reset();
-                    AudioManager.Play(GameAudio.Pistol, 2);
+                    AudioManager.Play(GameAudio.Pistol, GameAudio.Player);
                     Projectile p = new Projectile();
                     p.Create(this.Position.X, this.Position.Z,
                         Direction.X, Direction.Z);
@@ -747,7 +746,7 @@ namespace GameLibrary
         {
             attacked = true;
             attackCounter = 0;
-            GameLibrary.Axe.Audio.AudioManager.Play(GameAudio.MeleeSwing, 2);
+            AudioManager.Play(GameAudio.MeleeSwing, GameAudio.Player);
         }
 
         public void checkAttacksRemote(GameTime gameTime)
@@ -892,7 +891,7 @@ namespace GameLibrary
                         {
                             itemTracker.ItemAcquired(sceneEntities[i].Name);
                             BaseGameProgram.Instance.SceneInterface.ObjectManager.Remove(sceneEntities[i]);
-                            AudioManager.Play(GameAudio.PickUp, 2);
+                            AudioManager.Play(GameAudio.PickUp, GameAudio.Player);
                         }
                     }
                     else

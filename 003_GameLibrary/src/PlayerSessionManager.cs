@@ -304,14 +304,14 @@ namespace GameLibrary
       // when it is missing or invalid.
       if ((player.avatarDescription == null || player.avatarRenderer == null) || !player.avatarDescription.IsValid)
       {
-        byte[] imageData = packetReader.ReadBytes(1021);
+        byte[] imageData = packetReader.ReadBytes(Constants.AVATAR_DESCRIPTION_LENGTH);
         player.avatarDescription = new AvatarDescription(imageData);
         player.avatarRenderer = new AvatarRenderer(player.avatarDescription);
         System.Diagnostics.Debug.WriteLine("Avatar readPlayerInfo complete");
       }
       else
       {
-        packetReader.ReadBytes(1021);
+        packetReader.ReadBytes(Constants.AVATAR_DESCRIPTION_LENGTH);
       }
     }
 

@@ -36,7 +36,7 @@ namespace GameLibrary
         public override void writeResponse(LocalNetworkGamer gamer, PacketWriter packetWriter)
         { 
             // The type byte goes first so the receiver knows how to read the rest of the packet.
-            packetWriter.Write((byte)1); // write packetType AvatarDescription
+            packetWriter.Write((byte)Message.RESPONSE_AVATAR); // write packetType AvatarDescription
             // Requires player and its avatar description to be non-null.
             packetWriter.Write(BaseGameProgram.Instance.player.avatarDescription.Description);
 

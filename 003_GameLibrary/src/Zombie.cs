@@ -129,14 +129,14 @@ namespace GameLibrary
         /// </summary>
         public virtual void LoadContent(SceneInterface scene)
         {
-            animationNames[0] = "walk";
-            animationNames[1] = "run";
-            animationNames[2] = "attack1";
-            animationNames[3] = "attack2";
-            animationNames[4] = "attack3";
-            animationNames[5] = "die";
-            animationNames[6] = "hit1";
-            animationNames[7] = "hit2";
+            animationNames[(int)ZombieAnimationType.Walk] = "walk";
+            animationNames[(int)ZombieAnimationType.Run] = "run";
+            animationNames[(int)ZombieAnimationType.Attack1] = "attack1";
+            animationNames[(int)ZombieAnimationType.Attack2] = "attack2";
+            animationNames[(int)ZombieAnimationType.Attack3] = "attack3";
+            animationNames[(int)ZombieAnimationType.Die] = "die";
+            animationNames[(int)ZombieAnimationType.Hit1] = "hit1";
+            animationNames[(int)ZombieAnimationType.Hit2] = "hit2";
 
             // Only hit1 and die block other animations; both start complete so a fresh zombie can
             // act at once.
@@ -145,8 +145,8 @@ namespace GameLibrary
 
             dieTween.MakeComplete();
 
-            uninteruptableAnimations[6] = tw;
-            uninteruptableAnimations[5] = dieTween;
+            uninteruptableAnimations[(int)ZombieAnimationType.Hit1] = tw;
+            uninteruptableAnimations[(int)ZombieAnimationType.Die] = dieTween;
         }
 
         /// <summary>

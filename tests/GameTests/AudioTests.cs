@@ -59,7 +59,7 @@ namespace GameTests
         public void PlayedSoundStopsAfterItsLength()
         {
             AudioManager manager = new AudioManager();
-            AudioInstance shot = AudioManager.Play(Loaded("Audio\\pistol-shot", 250), 2);
+            AudioInstance shot = AudioManager.Play(Loaded("Audio\\pistol-shot", 250), GameLibrary.GameAudio.Player);
 
             manager.Update(new GameTime(TimeSpan.FromMilliseconds(200)));
             Assert.Equal(SoundState.Playing, shot.State);
