@@ -136,11 +136,10 @@ namespace GameLibrary
         /// Static, so it needs no screen instance and touches only BaseGameProgram state.
         /// </summary>
         public static void LightingChangeSelected(){
-            LightSetting LL = BaseGameProgram.Instance.lightSetting;
-            AmbientLight AL = BaseGameProgram.Instance.SceneInterface.LightManager.Find<AmbientLight>("AmbientLight", false);
+            AmbientLight ambientLight = BaseGameProgram.Instance.SceneInterface.LightManager.Find<AmbientLight>("AmbientLight", false);
             // Next() advances the setting, and the value it returns becomes the scene's ambient
             // intensity.
-            AL.Intensity = BaseGameProgram.Instance.lightSetting.Next().value;
+            ambientLight.Intensity = BaseGameProgram.Instance.lightSetting.Next().value;
         }
         /// <summary>
         /// Event handler for when the Y Control menu entry is selected.

@@ -60,7 +60,7 @@ namespace GameLibrary
                 }
                 else if (UI_InputManager.IsGamePadATriggered()) // Light setting
                 {
-                    // The label at line 101 reads the current setting each frame, so this change
+                    // The label in Draw reads the current setting each frame, so this change
                     // shows on the next draw.
                     GlobalOptionsScreen.LightingChangeSelected();
                 }

@@ -160,29 +160,29 @@ namespace GameLibrary
             {
                 itemHintPool[i] = new ItemHint();
             }
-            // tt5 is not completed here, unlike the others, so the PunchLeft slot starts out still
-            // running.
-            Tween tt1 = new Tween(0f, 1f, 0.6f);
-            Tween tt2 = new Tween(0f, 1f, 0.6f);
-            Tween tt3 = new Tween(0f, 1f, 0.33f);
-            Tween tt4 = new Tween(0f, 1f, 0.65f);
-            Tween tt5 = new Tween(0f, 1f, 0.55f);
-            tt1.MakeComplete();
-            tt2.MakeComplete();
-            tt3.MakeComplete();
-            tt4.MakeComplete();
+            // punchLeftTween is not completed here, unlike the others, so the PunchLeft slot starts
+            // out still running.
+            Tween swingTween = new Tween(0f, 1f, 0.6f);
+            Tween punchRightTween = new Tween(0f, 1f, 0.6f);
+            Tween shootTween = new Tween(0f, 1f, 0.33f);
+            Tween jumpTween = new Tween(0f, 1f, 0.65f);
+            Tween punchLeftTween = new Tween(0f, 1f, 0.55f);
+            swingTween.MakeComplete();
+            punchRightTween.MakeComplete();
+            shootTween.MakeComplete();
+            jumpTween.MakeComplete();
             handsDownTween.MakeComplete();
             handsUpTween.MakeComplete();
             // Keys are animation type values; the punch, jump, swing and fists up/down tweens lock
             // out new actions while they run.
-            uninteruptableAnimations.Add((int)AnimationType.SwingGeneric, tt1);
-            uninteruptableAnimations.Add((int)AnimationType.Shoot, tt3);
+            uninteruptableAnimations.Add((int)AnimationType.SwingGeneric, swingTween);
+            uninteruptableAnimations.Add((int)AnimationType.Shoot, shootTween);
             uninteruptableAnimations.Add((int)AnimationType.Faint, fragTween);
-            uninteruptableAnimations.Add((int)AnimationType.PunchLeft, tt5);
-            uninteruptableAnimations.Add((int)AnimationType.Jump, tt4);
+            uninteruptableAnimations.Add((int)AnimationType.PunchLeft, punchLeftTween);
+            uninteruptableAnimations.Add((int)AnimationType.Jump, jumpTween);
             uninteruptableAnimations.Add((int)AnimationType.FistsDown, handsDownTween);
             uninteruptableAnimations.Add((int)AnimationType.FistsUp, handsUpTween);
-            uninteruptableAnimations.Add((int)AnimationType.PunchRight, tt2);
+            uninteruptableAnimations.Add((int)AnimationType.PunchRight, punchRightTween);
         }
 
         public void createSpawn()
@@ -451,19 +451,19 @@ namespace GameLibrary
                 }
             }
 
-            bool playerCollide2 = false;
+            bool zombieCollide = false;
             for (int i = 0; i < BaseGameProgram.Instance.mainGameScreen.zombieManager.zombies.Count; i++)
             {
                 Zombie z = BaseGameProgram.Instance.mainGameScreen.zombieManager.zombies[i];
                 if (z.collisionBounds.Intersects(testBounds))
                 {
-                    playerCollide2 = true;
+                    zombieCollide = true;
                     break;
                 }
             }
 
 
-            if (!IsCollidingWithObject() && !playerCollide && !playerCollide2)
+            if (!IsCollidingWithObject() && !playerCollide && !zombieCollide)
             {
                 // Only X and Z change here; Y is applied once per frame by the caller, so vertical
                 // speed is never doubled by the fallback tries.

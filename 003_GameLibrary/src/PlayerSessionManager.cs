@@ -219,11 +219,11 @@ namespace GameLibrary
           gunShotEmmitterPos.X = packetReader.ReadInt32();
           gunShotEmmitterPos.Z = packetReader.ReadInt32();
 
-          float muzzle = packetReader.ReadSingle();
-          float muzzleEmitterYaw =  packetReader.ReadSingle();
+          float velocityX = packetReader.ReadSingle();
+          float velocityZ =  packetReader.ReadSingle();
 
           Projectile projectile = new Projectile();
-          projectile.Create( gunShotEmmitterPos.X, gunShotEmmitterPos.Z, muzzle, muzzleEmitterYaw);
+          projectile.Create( gunShotEmmitterPos.X, gunShotEmmitterPos.Z, velocityX, velocityZ);
           BaseGameProgram.Instance.mainGameScreen.projectileManager.Add(projectile);
           AudioManager.Play3d( BaseGameProgram.Instance.player.Position, gunShotEmmitterPos, GameAudio.Pistol );
         }

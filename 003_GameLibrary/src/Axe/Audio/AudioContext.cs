@@ -25,20 +25,18 @@ namespace GameLibrary.Axe.Audio
                 else if (item is AudioBank)
                 {
                     AudioBank audioBank = (AudioBank)item;
-                    Audio[] Audioes = audioBank.Audio;
-                    foreach (var asd in Audioes)
+                    foreach (var audio in audioBank.Audio)
                     {
-                        audioList.Add(asd);
+                        audioList.Add(audio);
                     }
                 }
 
                 else if (item is AudioQueue)
                 {
                     AudioQueue audioQueue = (AudioQueue)item;
-                    Audio[] Audioes = audioQueue.Audio;
-                    foreach (var asd in Audioes)
+                    foreach (var audio in audioQueue.Audio)
                     {
-                        audioList.Add(asd);
+                        audioList.Add(audio);
                     }
                 }
             }
