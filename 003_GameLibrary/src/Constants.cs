@@ -49,12 +49,12 @@ namespace GameLibrary
         public static int MAX_NET_GAMERS = 8;
 
         // Game states
-        public const byte STATE_PLAY_RESUMED = (byte)20;
-        public const byte STATE_PLAY_ENDED = (byte)21;
-        public const byte STATE_HOST_PAUSED = (byte)22;
+        public const byte STATE_PLAY_RESUMED = 20;
+        public const byte STATE_PLAY_ENDED = 21;
+        public const byte STATE_HOST_PAUSED = 22;
 
         // Player states
-        public const byte INFO_PLAYER_PAUSED = (byte)23;
+        public const byte INFO_PLAYER_PAUSED = 23;
         /// <summary>
         /// Sent when a player is killed.
         /// </summary>

@@ -49,7 +49,7 @@ namespace GameLibrary
 
 			// Clears the whole target, including anything behind the pop-up, before the background
 			// is drawn over it.
-			Platform.Instance.GraphicsDevice.Clear(BraveTo.SunBurn.Framework.Primitives.Color.TransparentBlack);
+			Platform.Instance.GraphicsDevice.Clear(Color.TransparentBlack);
 			spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // Drawn first because deferred mode renders sprites in the order they are queued, so

@@ -159,8 +159,7 @@ namespace GameLibrary
 
         public void CreditsSelected(object sender, MenuEntrySelectedEventArgs e)
         {
-            UIScreen cs = ScreenConstants.screenMap[Screens.Credits];
-            BaseGameProgram.Instance.screenManager.AddScreen(cs);
+            BaseGameProgram.Instance.screenManager.AddScreen(ScreenConstants.screenMap[Screens.Credits]);
         }
 
         public void ExitGame(object sender, EventArgs e)

@@ -101,7 +101,7 @@ namespace GameLibrary
 			selectedColor = new Color(255, 255, 255, 225);
 			selectedTextColor = Colors.OrangeRed;
 			// Unselected text is drawn at alpha 180, not the 255 given in the field initializer.
-			unselectedColor.A = (byte) 180;
+			unselectedColor.A = 180;
 
 			this.text = text;
 			this.index = index;

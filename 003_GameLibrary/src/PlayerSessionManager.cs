@@ -304,8 +304,7 @@ namespace GameLibrary
       // when it is missing or invalid.
       if ((player.avatarDescription == null || player.avatarRenderer == null) || !player.avatarDescription.IsValid)
       {
-        byte[] imageData = packetReader.ReadBytes(Constants.AVATAR_DESCRIPTION_LENGTH);
-        player.avatarDescription = new AvatarDescription(imageData);
+        player.avatarDescription = new AvatarDescription(packetReader.ReadBytes(Constants.AVATAR_DESCRIPTION_LENGTH));
         player.avatarRenderer = new AvatarRenderer(player.avatarDescription);
         System.Diagnostics.Debug.WriteLine("Avatar readPlayerInfo complete");
       }
@@ -423,8 +422,7 @@ namespace GameLibrary
 		public void checkMessages( LocalNetworkGamer gamer )
 		{
 			// Only FAIL entries are sent, one packet each, but the list is cleared of all types.
-			int numberOfMessages = messages.Count;
-			if ( numberOfMessages > 0 )
+			if ( messages.Count > 0 )
 			{
 				foreach ( byte type in messages )
 				{

@@ -30,7 +30,7 @@ namespace GameLibrary
 
         public void RenderTreeline(ISceneState scenestate)
         {
-            BraveTo.SunBurn.Framework.Graphics.GraphicsDevice device = Platform.Instance.GraphicsDevice;
+            GraphicsDevice device = Platform.Instance.GraphicsDevice;
 
             // Without a model the colour target is cleared as well. With one, only depth and
             // stencil are cleared and the colour already in the target is kept.

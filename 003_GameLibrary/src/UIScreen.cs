@@ -113,7 +113,7 @@ namespace GameLibrary
                 isExiting = value;
                 if (signalExiting && Exiting != null)
                 {
-                    Exiting(this, System.EventArgs.Empty);
+                    Exiting(this, EventArgs.Empty);
                 }
             }
         }

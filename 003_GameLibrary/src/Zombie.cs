@@ -400,10 +400,7 @@ namespace GameLibrary
         {
             Vector3 diff = source - target;
 
-            float angle = (float)Math.Atan2(diff.X, diff.Z);
-
-            
-            return angle;
+            return (float)Math.Atan2(diff.X, diff.Z);
         }
 
         private bool TryToMoveTo(Vector3 moveVector, GameTime gameTime)

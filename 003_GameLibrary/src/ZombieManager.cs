@@ -32,10 +32,10 @@ namespace GameLibrary
         public List<Zombie> zombieReferenceList = new List<Zombie>();
 
         //Tween to see how often our game spawns zombies
-        Axe.Tween spawnTween = new Axe.Tween(0, 1, 20);
+        Tween spawnTween = new Tween(0, 1, 20);
 
         //a tween to hold off a couple of frames when the game is first loaded
-        Axe.Tween initialWaitTween = new Axe.Tween(0, 1, 80);
+        Tween initialWaitTween = new Tween(0, 1, 80);
 
         //i instance of Random
         static Random rnd = new Random();
