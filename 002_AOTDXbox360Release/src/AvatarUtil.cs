@@ -18,8 +18,8 @@ namespace AOTD_Xbox360Release
     public class AvatarUtil
     {
         /// <summary>
-        /// Keys are animation slots 0 to 14; CreateAnimationData reads every one, so each must be
-        /// filled by LoadContent before it runs.
+        /// Keys are the AnimationType values FistsUp to Punch; CreateAnimationData reads every one,
+        /// so each must be filled by LoadContent before it runs.
         /// </summary>
         public static Dictionary<int, CustomAvatarAnimationData> animationReferenceData = 
             new Dictionary<int, CustomAvatarAnimationData>();
@@ -33,21 +33,21 @@ namespace AOTD_Xbox360Release
         {
             // Slots are written out of numeric order; the key, not the line order, decides which
             // slot an asset fills.
-            animationReferenceData[0] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsUpFirstPerson");
-            animationReferenceData[1] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsDownFirstPerson");
-            animationReferenceData[3] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/MeleeUpFirstPerson");
-            animationReferenceData[4] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/MeleeDownFirstPerson");
-            animationReferenceData[2] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsWalkingFirstPerson");
-            animationReferenceData[5] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/MeleeWalkingFirstPerson");
-            animationReferenceData[6] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/SwingAxeFirstPerson");
-            animationReferenceData[7] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/SwingSwordFirstPerson");
-            animationReferenceData[9] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsPunchLeft");
-            animationReferenceData[10] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsPunchRight");
-            animationReferenceData[8] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Shoot");
-            animationReferenceData[12] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/SwingHammer");
-            animationReferenceData[13] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Run");
-            animationReferenceData[11] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Faint");
-            animationReferenceData[14] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Punch");
+            animationReferenceData[(int)AnimationType.FistsUp] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsUpFirstPerson");
+            animationReferenceData[(int)AnimationType.FistsDown] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsDownFirstPerson");
+            animationReferenceData[(int)AnimationType.MeleeUp] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/MeleeUpFirstPerson");
+            animationReferenceData[(int)AnimationType.MeleeDown] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/MeleeDownFirstPerson");
+            animationReferenceData[(int)AnimationType.FistsWalking] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsWalkingFirstPerson");
+            animationReferenceData[(int)AnimationType.MeleeWalking] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/MeleeWalkingFirstPerson");
+            animationReferenceData[(int)AnimationType.SwingAxe] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/SwingAxeFirstPerson");
+            animationReferenceData[(int)AnimationType.SwingSword] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/SwingSwordFirstPerson");
+            animationReferenceData[(int)AnimationType.PunchLeft] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsPunchLeft");
+            animationReferenceData[(int)AnimationType.PunchRight] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/FistsPunchRight");
+            animationReferenceData[(int)AnimationType.Shoot] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Shoot");
+            animationReferenceData[(int)AnimationType.SwingGeneric] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/SwingHammer");
+            animationReferenceData[(int)AnimationType.RunningGeneric] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Run");
+            animationReferenceData[(int)AnimationType.Faint] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Faint");
+            animationReferenceData[(int)AnimationType.Punch] = BaseGameProgram.Instance.ContentDatabase.Load<CustomAvatarAnimationData>("AvatarAnimations/Punch");
         }
 
         /// <summary>
@@ -57,87 +57,87 @@ namespace AOTD_Xbox360Release
         /// </summary>
         public static Dictionary<int, IAvatarAnimation> CreateAnimationData()
         {
-            // Slots 0 to 14 hold custom first-person clips and slot 15 a built-in preset, 16
-            // entries in all.
+            // FistsUp to Punch hold custom first-person clips and Idle a built-in preset, 16 entries
+            // in all.
             Dictionary<int, IAvatarAnimation> Animations = new Dictionary<int, IAvatarAnimation>();
 
-            CustomAvatarAnimationData fistsUp = animationReferenceData[0];
+            CustomAvatarAnimationData fistsUp = animationReferenceData[(int)AnimationType.FistsUp];
             // The final argument is passed as null for every custom clip here.
-            Animations[0] = (IAvatarAnimation)
+            Animations[(int)AnimationType.FistsUp] =
                 new CustomAvatarAnimationPlayer(fistsUp.Name, fistsUp.Length,
                                              fistsUp.Keyframes, null);
 
-            CustomAvatarAnimationData fistsDown = animationReferenceData[1];
-            Animations[1] = (IAvatarAnimation)
+            CustomAvatarAnimationData fistsDown = animationReferenceData[(int)AnimationType.FistsDown];
+            Animations[(int)AnimationType.FistsDown] =
                 new CustomAvatarAnimationPlayer(fistsDown.Name, fistsDown.Length,
                                              fistsDown.Keyframes, null);
 
-            CustomAvatarAnimationData meleeUp = animationReferenceData[3];
-            Animations[3] = (IAvatarAnimation)
+            CustomAvatarAnimationData meleeUp = animationReferenceData[(int)AnimationType.MeleeUp];
+            Animations[(int)AnimationType.MeleeUp] =
                 new CustomAvatarAnimationPlayer(meleeUp.Name, meleeUp.Length,
                                              meleeUp.Keyframes, null);
 
-            CustomAvatarAnimationData meleeDown = animationReferenceData[4];
-            Animations[4] = (IAvatarAnimation)
+            CustomAvatarAnimationData meleeDown = animationReferenceData[(int)AnimationType.MeleeDown];
+            Animations[(int)AnimationType.MeleeDown] =
                 new CustomAvatarAnimationPlayer(meleeDown.Name, meleeDown.Length,
                                              meleeDown.Keyframes, null);
 
-            CustomAvatarAnimationData fistsWalking = animationReferenceData[2];
-            Animations[2] = (IAvatarAnimation)
+            CustomAvatarAnimationData fistsWalking = animationReferenceData[(int)AnimationType.FistsWalking];
+            Animations[(int)AnimationType.FistsWalking] =
                 new CustomAvatarAnimationPlayer(fistsWalking.Name, fistsWalking.Length,
                                              fistsWalking.Keyframes, null);
 
-            CustomAvatarAnimationData meleeWalking = animationReferenceData[5];
-            Animations[5] = (IAvatarAnimation)
+            CustomAvatarAnimationData meleeWalking = animationReferenceData[(int)AnimationType.MeleeWalking];
+            Animations[(int)AnimationType.MeleeWalking] =
                 new CustomAvatarAnimationPlayer(meleeWalking.Name, meleeWalking.Length,
                                              meleeWalking.Keyframes, null); 
 
-            CustomAvatarAnimationData axe = animationReferenceData[6];
-            Animations[6] = (IAvatarAnimation)
+            CustomAvatarAnimationData axe = animationReferenceData[(int)AnimationType.SwingAxe];
+            Animations[(int)AnimationType.SwingAxe] =
                 new CustomAvatarAnimationPlayer(axe.Name, axe.Length,
                                              axe.Keyframes, null);
 
-            CustomAvatarAnimationData sword = animationReferenceData[7];
-            Animations[7] = (IAvatarAnimation)
+            CustomAvatarAnimationData sword = animationReferenceData[(int)AnimationType.SwingSword];
+            Animations[(int)AnimationType.SwingSword] =
                 new CustomAvatarAnimationPlayer(sword.Name, sword.Length,
                                              sword.Keyframes, null);
 
-            CustomAvatarAnimationData left = animationReferenceData[9];
-            Animations[9] = (IAvatarAnimation)
+            CustomAvatarAnimationData left = animationReferenceData[(int)AnimationType.PunchLeft];
+            Animations[(int)AnimationType.PunchLeft] =
                 new CustomAvatarAnimationPlayer(left.Name, left.Length,
                                              left.Keyframes, null);
 
-            CustomAvatarAnimationData right = animationReferenceData[10];
-            Animations[10] = (IAvatarAnimation)
+            CustomAvatarAnimationData right = animationReferenceData[(int)AnimationType.PunchRight];
+            Animations[(int)AnimationType.PunchRight] =
                 new CustomAvatarAnimationPlayer(right.Name, right.Length,
                                              right.Keyframes, null);
 
-            CustomAvatarAnimationData shoot = animationReferenceData[8];
-            Animations[8] = (IAvatarAnimation)
+            CustomAvatarAnimationData shoot = animationReferenceData[(int)AnimationType.Shoot];
+            Animations[(int)AnimationType.Shoot] =
                 new CustomAvatarAnimationPlayer(shoot.Name, shoot.Length,
                                              shoot.Keyframes, null);
 
-            CustomAvatarAnimationData faint = animationReferenceData[11];
-            Animations[11] = (IAvatarAnimation)
+            CustomAvatarAnimationData faint = animationReferenceData[(int)AnimationType.Faint];
+            Animations[(int)AnimationType.Faint] =
                 new CustomAvatarAnimationPlayer(faint.Name, faint.Length,
                                              faint.Keyframes, null);
 
-            CustomAvatarAnimationData run= animationReferenceData[13];
-            Animations[13] = (IAvatarAnimation)
+            CustomAvatarAnimationData run= animationReferenceData[(int)AnimationType.RunningGeneric];
+            Animations[(int)AnimationType.RunningGeneric] =
                 new CustomAvatarAnimationPlayer(run.Name, run.Length,
                                              run.Keyframes, null);
-            CustomAvatarAnimationData hammer = animationReferenceData[12];
-            Animations[12] = (IAvatarAnimation)
+            CustomAvatarAnimationData hammer = animationReferenceData[(int)AnimationType.SwingGeneric];
+            Animations[(int)AnimationType.SwingGeneric] =
                 new CustomAvatarAnimationPlayer(hammer.Name, hammer.Length,
                                              hammer.Keyframes, null);
-            CustomAvatarAnimationData punch = animationReferenceData[14];
-            Animations[14] = (IAvatarAnimation)
+            CustomAvatarAnimationData punch = animationReferenceData[(int)AnimationType.Punch];
+            Animations[(int)AnimationType.Punch] =
                 new CustomAvatarAnimationPlayer(punch.Name, punch.Length,
                                              punch.Keyframes, null);
 
-            // Slot 15 is the only entry not backed by loaded content, so it needs no matching key
+            // Idle is the only entry not backed by loaded content, so it needs no matching key
             // in animationReferenceData.
-            Animations[15] = (IAvatarAnimation)new AvatarAnimation(AvatarAnimationPreset.Stand1);
+            Animations[(int)AnimationType.Idle] = new AvatarAnimation(AvatarAnimationPreset.Stand1);
 
             return Animations;
         }
