@@ -107,7 +107,7 @@ namespace AOTD_Xbox360Release {
         // replacing the one taken from World.
         worldXNA = Matrix.CreateScale(1) * Matrix.CreateFromYawPitchRoll(Yaw, Pitch, 0) * Matrix.CreateTranslation(XnaMathUtil.toXnaVector3(Position));
       }
-      CompositeLighting lighting = ((ILightQuery)scene.LightManager).GetCompositeLighting(collisionBounds, 0.0F, LightingType.Dynamic);
+      CompositeLighting lighting = scene.LightManager.GetCompositeLighting(collisionBounds, 0.0F, LightingType.Dynamic);
 
       //set shader technique
       if (avatarRenderer != null) {

@@ -35,8 +35,7 @@ namespace AOTD_Xbox360Release
 
             CustomAvatarAnimationData animation = new CustomAvatarAnimationData();
             animation.Name = xnbReader.ReadString();
-            TimeSpan length = TimeSpan.FromSeconds(xnbReader.ReadDouble());
-            animation.Length = length;
+            animation.Length = TimeSpan.FromSeconds(xnbReader.ReadDouble());
 
             // A count of zero gives an empty keyframe list; a negative count also skips the loop
             // and yields an empty list.
@@ -50,8 +49,7 @@ namespace AOTD_Xbox360Release
                 frame.Bone = xnbReader.ReadInt32();
                 frame.Transform = XnaMathUtil.toXnaMatrix(xnbReader.ReadMatrix());
                 // Keyframe times here are in seconds, matching the clip length above.
-                TimeSpan span = TimeSpan.FromSeconds(xnbReader.ReadDouble());
-                frame.Time = span;
+                frame.Time = TimeSpan.FromSeconds(xnbReader.ReadDouble());
 
 
                 frameList.Add(frame);
@@ -83,8 +81,7 @@ namespace AOTD_Xbox360Release
             frame.Transform = XnaMathUtil.toXnaMatrix(xnbReader.ReadMatrix());
             // This reader converts the double as milliseconds, unlike the seconds used for
             // keyframes in CustomAvatarAnimationDataReader.
-            TimeSpan span = TimeSpan.FromMilliseconds(xnbReader.ReadDouble());
-            frame.Time = span;
+            frame.Time = TimeSpan.FromMilliseconds(xnbReader.ReadDouble());
 
             
             return frame;
@@ -107,8 +104,7 @@ namespace AOTD_Xbox360Release
             if (xnbReader == null)
                 throw new Exception("Reader requires an xnb file stream.");
             // Reads nothing from the stream and returns an empty instance.
-            AvatarBlendedAnimation anim = new AvatarBlendedAnimation();
-            return anim;
+            return new AvatarBlendedAnimation();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace AOTD_Xbox360Release {
     public HatchetItem(Model model) {
       this.model = model;
 
-      Offset = new BraveTo.SunBurn.Framework.Primitives.Vector3(-0.00f, 0.133f, 0.059f);
+      Offset = new Vector3(-0.00f, 0.133f, 0.059f);
       DefaultRotation = new Vector3(1.23f, -0.35f, 0.67f);
 
 

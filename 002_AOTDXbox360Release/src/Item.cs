@@ -19,12 +19,12 @@ namespace AOTD_Xbox360Release
     {
         public float Scale;
         public AvatarBone BoneBinding;
-        public BraveTo.SunBurn.Framework.Primitives.Vector3 Position = new BraveTo.SunBurn.Framework.Primitives.Vector3();
-        public BraveTo.SunBurn.Framework.Primitives.Matrix WorldBoneSpace= Matrix.Identity;
-        public BraveTo.SunBurn.Framework.Primitives.Matrix WorldOffset = new BraveTo.SunBurn.Framework.Primitives.Matrix();
-        public BraveTo.SunBurn.Framework.Models.Model model;
-        public BraveTo.SunBurn.Framework.Primitives.Vector3 Offset = new BraveTo.SunBurn.Framework.Primitives.Vector3();
-        public BraveTo.SunBurn.Framework.Primitives.Vector3 DefaultRotation = new BraveTo.SunBurn.Framework.Primitives.Vector3();
+        public Vector3 Position = new Vector3();
+        public Matrix WorldBoneSpace= Matrix.Identity;
+        public Matrix WorldOffset = new Matrix();
+        public Model model;
+        public Vector3 Offset = new Vector3();
+        public Vector3 DefaultRotation = new Vector3();
         
 
         /// <summary>
@@ -95,8 +95,8 @@ namespace AOTD_Xbox360Release
         public SwordItem(Model model)
         {
             this.model = model;
-            Offset = new BraveTo.SunBurn.Framework.Primitives.Vector3(0.27f, -0.06f, 0.0f);
-            DefaultRotation = new BraveTo.SunBurn.Framework.Primitives.Vector3(0.069f, -0.35f, -0.07f);
+            Offset = new Vector3(0.27f, -0.06f, 0.0f);
+            DefaultRotation = new Vector3(0.069f, -0.35f, -0.07f);
             Scale = 0.22f;
             BoneBinding = AvatarBone.HandRight;
             
@@ -130,8 +130,8 @@ namespace AOTD_Xbox360Release
             this.model = model;
             // The small values suit the 0.01 steps of ItemWorldHelper, which adjusts these fields
             // at runtime.
-            Offset = new BraveTo.SunBurn.Framework.Primitives.Vector3(0.001f, 0.00f, 0.470f);
-            DefaultRotation = new BraveTo.SunBurn.Framework.Primitives.Vector3(1.15f, -1.670f, 0.620f);
+            Offset = new Vector3(0.001f, 0.00f, 0.470f);
+            DefaultRotation = new Vector3(1.15f, -1.670f, 0.620f);
             Scale = 0.23f;
             BoneBinding = AvatarBone.HandRight;
         }

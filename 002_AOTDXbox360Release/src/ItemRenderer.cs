@@ -37,8 +37,7 @@ namespace AOTD_Xbox360Release
             // KeyNotFoundException.
             if(player.currentItem != ItemTypes.Fists)
             {
-                int currentItem = (int)player.currentItem;
-                itemMap[currentItem].Draw(gameTime, lighting, player, cameraView, cameraProjection);
+                itemMap[(int)player.currentItem].Draw(gameTime, lighting, player, cameraView, cameraProjection);
             }
         }
     }

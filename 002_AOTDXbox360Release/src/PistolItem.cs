@@ -29,7 +29,7 @@ namespace AOTD_Xbox360Release {
       Scale = 0.004f;
 
 
-      Offset = new BraveTo.SunBurn.Framework.Primitives.Vector3(-0.05f, 0.02f, 0.04f);
+      Offset = new Vector3(-0.05f, 0.02f, 0.04f);
       DefaultRotation = new Vector3(1.56f, 0.31f, 0.25f);
       BoneBinding = (AvatarBone)49;
       muzzelFlashTween.MakeComplete();

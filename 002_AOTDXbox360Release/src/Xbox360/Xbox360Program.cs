@@ -48,7 +48,7 @@ namespace Xbox360 {
       preferences.LightingDetail = DetailPreference.Off;
 
       //turn off shadows until optimization
-      preferences.ShadowDetail = BraveTo.SunBurn.Engine.Core.DetailPreference.Off;
+      preferences.ShadowDetail = DetailPreference.Off;
       // Set even though shadows are off, so a later switch to on starts at this quality.
       preferences.ShadowQuality = 1;
       preferences.PostProcessingDetail = DetailPreference.Off;
