@@ -23,7 +23,7 @@ namespace SkinnedModel
 
         public List<int> SkeletonHierarchy { get; set; }
 
-        #region C
+        #region Constructors
 
         public SkinningData(Dictionary<string, AnimationClip> animationClips, List<Matrix> bindPose, List<Matrix> inverseBindPose, List<int> skeletonHierarchy)
         {
